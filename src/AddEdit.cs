@@ -82,7 +82,7 @@ namespace CodeGenAPI451
             // set here.
             GenerateWebForm();
 
-            if (_language == Language.CS)
+            if (_language == Language.CSharp)
                 GenerateCodeCS();
             else
                 GenerateCodeVB();

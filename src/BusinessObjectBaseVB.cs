@@ -155,7 +155,7 @@ namespace CodeGenAPI451
                 // ScriptIgnore, which is written on the related-table properties for 3.5
                 // non-WinForms builds, needs this import. The two conditions have to stay the same
                 // or the generated code will not compile.
-                if (_targetFramework == TargetFramework.dotnet35 &&
+                if (_targetFramework == TargetFramework.DotNetFramework35 &&
                     _appType != ApplicationType.WINFORMS)
                 {
                     sb.AppendLine("Imports System.Web.Script.Serialization");
@@ -448,7 +448,7 @@ namespace CodeGenAPI451
 
                     // Lazy FK properties are emitted only for .NET 3.5 and only when the FK target
                     // has a single primary key.
-                    if (_targetFramework == TargetFramework.dotnet35 && column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
+                    if (_targetFramework == TargetFramework.DotNetFramework35 && column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
                     {
                         sb.AppendLine("         ''' <summary>");
                         sb.AppendLine("         ''' Gets or sets the Related " + column.ForeignKeyTableName + ".  Related to column " + column.Name);
@@ -564,7 +564,7 @@ namespace CodeGenAPI451
 
                                     // The collection is hidden from the 3.5 serializer so that
                                     // parent to child to parent loops do not occur.
-                                    if (_targetFramework == TargetFramework.dotnet35 && _appType != ApplicationType.WINFORMS)
+                                    if (_targetFramework == TargetFramework.DotNetFramework35 && _appType != ApplicationType.WINFORMS)
                                     {
                                         // ignore IEnumerable properties in the collection due to a circular reference or reference loop
                                         sb.AppendLine("         <ScriptIgnore()> _");

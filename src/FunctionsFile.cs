@@ -24,7 +24,7 @@ namespace CodeGenAPI451
             _appType = appType;
             _websiteName = websiteName;
 
-            if (_language == Language.CSHARP)
+            if (_language == Language.CSharp)
                 GenerateCodeCS();
             else
                 GenerateCodeVB();

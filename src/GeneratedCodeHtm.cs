@@ -125,7 +125,7 @@ namespace CodeGenAPI451
             _language = language;
 
             // Determine the fileExtension
-            _fileExtension = _language == Language.CS ? ".cs" : ".vb";
+            _fileExtension = _language == Language.CSharp ? ".cs" : ".vb";
 
             _isUseStoredProcedure = isUseStoredProcedure;
             _spPrefixSuffixIndex = spPrefixSuffixIndex;
@@ -412,7 +412,7 @@ namespace CodeGenAPI451
             {
                 var word = GetWordByCodeToGenerateType(codeToGenerateType);
                 // An empty word gives just the table name. For example, table "Orders" with
-                // Language.CS as a BusinessObject becomes "Orders.cs". Other types put their
+                // Language.CSharp as a BusinessObject becomes "Orders.cs". Other types put their
                 // MyConstants word between the name and the extension.
                 var fileName = table.Name + word + _fileExtension;
 

@@ -610,7 +610,7 @@ namespace CodeGenAPI451
                                 // Only CSharp_6_0 gets C# syntax; every other _language value gets
                                 // VB syntax. A null value in a nullable column is treated as false
                                 // and shows CheckBoxFalse.png.
-                                if (this._language == _Language.CSharp_6_0)
+                                if (this._language == Enum.Language.CSharp)
                                 {
                                     if (column.IsNullable)
                                     {
@@ -642,7 +642,7 @@ namespace CodeGenAPI451
                                 stbContent.AppendLine("\t\t\t            </EditItemTemplate>");
                                 stbContent.AppendLine("\t\t\t            <ItemTemplate>");
 
-                                if (this._language == _Language.CSharp_6_0)
+                                if (this._language == Enum.Language.CSharp)
                                 {
                                     if (column.IsNullable)
                                     {

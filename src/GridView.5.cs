@@ -54,7 +54,7 @@ namespace CodeGenAPI451
                         // key with IsNullOrEmpty. A non-nullable key is emitted as-is.
                         if (column.IsNullable && !(column.IsStringField))
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 sb.AppendLine("                                <a href=\"#\" class=\"gridViewToolTip\"><%#: Item." + column.Name + ".HasValue ? Item." + column.Name + " : null %></a>");
                             }
@@ -65,7 +65,7 @@ namespace CodeGenAPI451
                         }
                         else if (column.IsNullable && column.IsStringField)
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 sb.AppendLine("                                <a href=\"#\" class=\"gridViewToolTip\"><%#: !String.IsNullOrEmpty(Item." + column.Name + ") ? Item." + column.Name + " : null %></a>");
                             }
@@ -112,11 +112,11 @@ namespace CodeGenAPI451
                                 // The literals follow the generated language.
                                 string defaultValue = "null";
                                 if (_language == Language.VB) { defaultValue = "Nothing"; }
-                                if (fkColumn.SQLDataType == SQLType.bit) { if (_language == Language.CS) { defaultValue = "false"; } else { defaultValue = "False"; } }
+                                if (fkColumn.SQLDataType == SQLType.bit) { if (_language == Language.CSharp) { defaultValue = "false"; } else { defaultValue = "False"; } }
                                 else if ((fkColumn.SQLDataType == SQLType.integer) || (fkColumn.SQLDataType == SQLType.bigint) || (fkColumn.SQLDataType == SQLType.smallint) || (fkColumn.SQLDataType == SQLType.tinyint) || (fkColumn.SQLDataType == SQLType.numeric) || (fkColumn.SQLDataType == SQLType.decimalnumber) || (fkColumn.SQLDataType == SQLType.money) || (fkColumn.SQLDataType == SQLType.smallmoney)) { defaultValue = "0"; }
                                 else if (fkColumn.IsDateOrTimeField) { defaultValue = "DateTime.MinValue"; }
 
-                                if (_language == Language.CS)
+                                if (_language == Language.CSharp)
                                 {
                                     // When the foreign key table is the grid's own table, the
                                     // navigation property is the base name plus the column name,
@@ -150,11 +150,11 @@ namespace CodeGenAPI451
                                 // IsNullOrEmpty instead of HasValue.
                                 string defaultValue = "null";
                                 if (_language == Language.VB) { defaultValue = "Nothing"; }
-                                if (fkColumn.SQLDataType == SQLType.bit) { if (_language == Language.CS) { defaultValue = "false"; } else { defaultValue = "False"; } }
+                                if (fkColumn.SQLDataType == SQLType.bit) { if (_language == Language.CSharp) { defaultValue = "false"; } else { defaultValue = "False"; } }
                                 else if ((fkColumn.SQLDataType == SQLType.integer) || (fkColumn.SQLDataType == SQLType.bigint) || (fkColumn.SQLDataType == SQLType.smallint) || (fkColumn.SQLDataType == SQLType.tinyint) || (fkColumn.SQLDataType == SQLType.numeric) || (fkColumn.SQLDataType == SQLType.decimalnumber) || (fkColumn.SQLDataType == SQLType.money) || (fkColumn.SQLDataType == SQLType.smallmoney)) { defaultValue = "0"; }
                                 else if (fkColumn.IsDateOrTimeField) { defaultValue = "DateTime.MinValue"; }
 
-                                if (_language == Language.CS)
+                                if (_language == Language.CSharp)
                                 {
                                     if (_table.Name == fkColumn.ForeignKeyTable.Name)
                                     {

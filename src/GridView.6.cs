@@ -1,4 +1,5 @@
 using System;
+using Library = CodeGenAPI451;
 
 namespace CodeGenAPI451
 {

@@ -354,7 +354,7 @@ namespace CodeGenAPI451 {
         /// LitSortDirection, so the caller is expected to clear it beforehand.
         /// </summary>
         private void AppendSearchSortDirection(StringBuilder sb, ref bool isFirstColumn, ref string useIf, Column column) {
-            if (_language == Language.CS) {
+            if (_language == Language.CSharp) {
                 sb.AppendLine("                " + useIf + " (parameter == \"Sort$" + column.Name + "\")");
                 sb.AppendLine("                {");
                 sb.AppendLine("                    if (ImgSort" + column.Name + ".ImageUrl.Contains(\"ArrowUp.png\"))");
@@ -392,7 +392,7 @@ namespace CodeGenAPI451 {
         /// time.
         /// </summary>
         private void AppendSearchSearchSortImageToSpacer(StringBuilder sb, Column column) {
-            if (_language == Language.CS) {
+            if (_language == Language.CSharp) {
                 sb.AppendLine("                if (parameter != \"Sort$" + column.Name + "\")");
                 sb.AppendLine("                    ImgSort" + column.Name + ".ImageUrl = \"~/Images/Spacer.gif\";");
                 sb.AppendLine("");

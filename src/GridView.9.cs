@@ -4,11 +4,8 @@ using CodeGenAPI451.Enum;
 
 namespace CodeGenAPI451
 {
-    public class GridView
+    public partial class GridView
     {
-        private Table _table;
-        private Language _language;
-
         /// <summary>
         /// Adds one column's share of the "is required" checks and update-handler pieces to the
         /// shared builders; each flag chooses which builder is written to. A column that is a key,
@@ -34,7 +31,7 @@ namespace CodeGenAPI451
                 {
                     if (isFillValidation)
                     {
-                        if (_language == Language.CS)
+                        if (_language == Language.CSharp)
                         {
                             validation.AppendLine("            if (String.IsNullOrEmpty(" + column.NameCamelStyle + "Value))");
                             validation.AppendLine("            {");
@@ -67,7 +64,7 @@ namespace CodeGenAPI451
 
                     if (isFillFieldValueVariablesWithStringDataType)
                     {
-                        if (_language == Language.CS)
+                        if (_language == Language.CSharp)
                         {
                             if (!fieldValueVariablesWithStringDataType.ToString().Contains("string " + column.NameCamelStyle + "Value"))
                             {
@@ -96,7 +93,7 @@ namespace CodeGenAPI451
                                 column.SystemType.ToLower().ToLower().Contains("date") || !column.IsNullable
                             ) && useTextBox && !column.IsIdentity && !column.IsComputed && !column.IsUniqueIdWithNewId && !column.IsDateWithGetDate)
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 // The index is the column's position in e.NewValues counted by the
                                 // caller. For example, the third non-key column becomes
@@ -166,7 +163,7 @@ namespace CodeGenAPI451
                 {
                     if (isFillValidation)
                     {
-                        if (_language == Language.CS)
+                        if (_language == Language.CSharp)
                         {
                             validation.AppendLine("            if (!String.IsNullOrEmpty(" + column.NameCamelStyle + "Value))");
                             validation.AppendLine("            {");
@@ -229,7 +226,7 @@ namespace CodeGenAPI451
 
                     if (isFillFieldValueVariablesWithStringDataType)
                     {
-                        if (_language == Language.CS)
+                        if (_language == Language.CSharp)
                         {
                             if (!fieldValueVariablesWithStringDataType.ToString().Contains("string " + column.NameCamelStyle + "Value"))
                             {
@@ -253,7 +250,7 @@ namespace CodeGenAPI451
                                 column.SystemType.ToLower().Contains("date")
                             ) && useTextBox && !column.IsIdentity && !column.IsComputed && !column.IsUniqueIdWithNewId && !column.IsDateWithGetDate)
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 if (!fieldValueAssignments.ToString().Contains("string " + column.NameCamelStyle + "Value = (string)e.NewValues[" + fieldValueAssignmentIndex + "];"))
                                 {

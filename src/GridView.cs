@@ -121,7 +121,7 @@ namespace CodeGenAPI451
             GenerateWebForm();
 
             // Any language other than CS falls through to the VB generator.
-            if (_language == Language.CS) //c#
+            if (_language == Language.CSharp) //c#
             {
                 GenerateCodeCS();
             }

@@ -130,7 +130,7 @@ namespace CodeGenAPI451
                                     // uses.
                                     GenerateWebForm();
 
-                                    if (_language == Language.CS)
+                                    if (_language == Language.CSharp)
                                     {
                                         GenerateCodeCS();
                                     }

@@ -25,7 +25,7 @@ namespace CodeGenAPI451
             _language = language;
             _websiteName = websiteName;
            
-            if (language == Enum.Language.CS)
+            if (language == Enum.Language.CSharp)
                 GenerateCodeCS();
             else
             {

@@ -116,7 +116,7 @@ namespace CodeGenAPI451
 
                 // C# Razor uses an @{ } block with semicolons, while VB Razor uses @Code ... End
                 // Code without them. Any language other than CS gets the VB form.
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     sb.AppendLine("@{");
                     sb.AppendLine("    ViewBag.Title = \"Generated MVC Front End Code\";");

@@ -197,7 +197,7 @@ namespace CodeGenAPI451
                 // C# and VB need different property names for the same debug settings. C# uses
                 // DefineConstants, while VB uses DefineDebug/DefineTrace, emits an XML
                 // documentation file and suppresses a fixed list of warnings.
-                if (this._language == Language.CS)
+                if (this._language == Language.CSharp)
                 {
                     csprojectFile.AppendLine("        <DebugSymbols>true</DebugSymbols>");
                     csprojectFile.AppendLine("        <DebugType>full</DebugType>");
@@ -221,7 +221,7 @@ namespace CodeGenAPI451
                 }
                 csprojectFile.AppendLine("    </PropertyGroup>");
                 csprojectFile.AppendLine("    <PropertyGroup Condition=\" '$(Configuration)|$(Platform)' == 'Release|AnyCPU' \">");
-                if (this._language == Language.CS)
+                if (this._language == Language.CSharp)
                 {
                     csprojectFile.AppendLine("        <DebugType>pdbonly</DebugType>");
                     csprojectFile.AppendLine("        <Optimize>true</Optimize>");
@@ -244,7 +244,7 @@ namespace CodeGenAPI451
                 // The C# branch references package assemblies through HintPaths under ..\packages.
                 // They resolve only if the packages folder sits next to the project folder at
                 // those exact versions.
-                if (this._language == Language.CS)
+                if (this._language == Language.CSharp)
                 {
                     csprojectFile.AppendLine("    <ItemGroup>");
                     csprojectFile.AppendLine("        <Reference Include=\"WebActivator\">");
@@ -1269,7 +1269,7 @@ namespace CodeGenAPI451
                 csprojectFile.AppendLine("  </PropertyGroup>");
                 // The language targets file must be imported before the web application targets
                 // that rely on it.
-                if (this._language == Language.CS)
+                if (this._language == Language.CSharp)
                 {
                     csprojectFile.AppendLine("    <Import Project=\"$(MSBuildBinPath)\\Microsoft.CSharp.targets\" />");
                 }

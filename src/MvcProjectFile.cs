@@ -217,7 +217,7 @@ namespace CodeGenAPI451
                 // WarningLevel. VB uses DefineDebug/DefineTrace, an XML documentation file and a
                 // NoWarn list.
                 strProject += "    <PropertyGroup Condition=\" '$(Configuration)|$(Platform)' == 'Debug|AnyCPU' \">" + "\r\n";
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     strProject += "        <DebugSymbols>true</DebugSymbols>" + "\r\n";
                     strProject += "        <DebugType>full</DebugType>" + "\r\n";
@@ -245,7 +245,7 @@ namespace CodeGenAPI451
                 // Both configurations write to bin\. Only symbols, optimization and defined
                 // constants differ.
                 strProject += "    <PropertyGroup Condition=\" '$(Configuration)|$(Platform)' == 'Release|AnyCPU' \">" + "\r\n";
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     strProject += "        <DebugType>pdbonly</DebugType>" + "\r\n";
                     strProject += "        <Optimize>true</Optimize>" + "\r\n";
@@ -270,7 +270,7 @@ namespace CodeGenAPI451
                 // Microsoft.CSharp and VB adds the project-level Import items. Version-qualified
                 // references (MVC 3, WebPages 1.0, DataAnnotationsExtensions 0.6, WebActivator
                 // 1.1) must agree with the generated packages.config and Web.config.
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     strProject += "    <ItemGroup>" + "\r\n";
                     strProject += "        <Reference Include=\"DataAnnotationsExtensions, Version=0.6.0.0, Culture=neutral, processorArchitecture=MSIL\" />" + "\r\n";
@@ -1075,7 +1075,7 @@ namespace CodeGenAPI451
 
                 // The language targets must be imported before the web application targets on the
                 // next line.
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     strProject += "    <Import Project=\"$(MSBuildBinPath)\\Microsoft.CSharp.targets\" />" + "\r\n";
                 }

@@ -42,7 +42,7 @@ namespace CodeGenAPI451
 
             GenerateWebForm();
 
-            if (_language == CodeGenAPI451.Enum.Language.CS)
+            if (_language == CodeGenAPI451.Enum.Language.CSharp)
             {
                 GenerateCodeCS();
             }
