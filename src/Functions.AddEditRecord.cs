@@ -81,7 +81,7 @@ namespace CodeGenAPI451
             string onClickUpdate = language == Language.CSharp ? " OnClick=\"BtnUpdateRecord_Click\"" : string.Empty;
 
             sb.AppendLine(indent + "    <tr>");
-            sb.AppendLine(indent + "        <td></td>");
+            sb.AppendLine(indent + "        <td style=\"width: 150px;\"></td>");
             sb.AppendLine(indent + "        <td>");
             sb.AppendLine(indent + "            <asp:Button ID=\"BtnAddRecord\" Text=\"Add Record\"" + onClickAdd + validationGroup + " runat=\"server\" />");
             sb.AppendLine(indent + "            <asp:Button ID=\"BtnUpdateRecord\" Text=\"Update Record\"" + onClickUpdate + validationGroup + " runat=\"server\" />");
@@ -149,7 +149,7 @@ namespace CodeGenAPI451
             }
 
             sb.AppendLine(indent + "    <tr>");
-            sb.AppendLine(indent + "        <td><b>" + column.NameWithSpaces + ":</b>&nbsp;</td>");
+            sb.AppendLine(indent + "        <td style=\"width: 150px;\"><b>" + column.NameWithSpaces + ":</b>&nbsp;</td>");
             sb.AppendLine(indent + "        <td>");
 
             if (column.SQLDataType == SQLType.bit)
