@@ -122,7 +122,7 @@ namespace CodeGenAPI451
                                     // navigation property is the base name plus the column name,
                                     // for example Employee plus ManagerID. Otherwise the base name
                                     // alone is used.
-                                    if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                                    if (_table.Name == column.ForeignKeyTable.Name)
                                     {
                                         sb.AppendLine("                                            <td><%#: Item." + column.Name + ".HasValue ? Item." + col + column.Name + ".Value." + fkColumn.Name + " : " + defaultValue + " %></td>");
                                     }
@@ -133,7 +133,7 @@ namespace CodeGenAPI451
                                 }
                                 else
                                 {
-                                    if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                                    if (_table.Name == column.ForeignKeyTable.Name)
                                     {
                                         sb.AppendLine("                                            <td><%#: If(Item." + column.Name + ".HasValue, Item." + col + column.Name + ".Value." + fkColumn.Name + ", " + defaultValue + ") %></td>");
                                     }
@@ -156,7 +156,7 @@ namespace CodeGenAPI451
 
                                 if (_language == Language.CSharp)
                                 {
-                                    if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                                    if (_table.Name == column.ForeignKeyTable.Name)
                                     {
                                         sb.AppendLine("                                            <td><%#: !String.IsNullOrEmpty(Item." + column.Name + ") ? Item." + col + column.Name + ".Value." + fkColumn.Name + " : " + defaultValue + " %></td>");
                                     }
@@ -167,7 +167,7 @@ namespace CodeGenAPI451
                                 }
                                 else
                                 {
-                                    if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                                    if (_table.Name == column.ForeignKeyTable.Name)
                                     {
                                         sb.AppendLine("                                            <td><%#: If(Not [String].IsNullOrEmpty(Item." + column.Name + "), Item." + col + column.Name + ".Value." + fkColumn.Name + " , " + defaultValue + ") %></td>");
                                     }
@@ -181,7 +181,7 @@ namespace CodeGenAPI451
                             {
                                 // A non-nullable key always has a related row, so the tooltip
                                 // binds straight through Value with no fallback.
-                                if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                                if (_table.Name == column.ForeignKeyTable.Name)
                                 {
                                     sb.AppendLine("                                            <td><%#: Item." + col + column.Name + ".Value." + fkColumn.Name + " %></td>");
                                 }
@@ -191,7 +191,7 @@ namespace CodeGenAPI451
                                 }
                             }
                         }
-                        else if (_table.Name == fkColumn.ForeignKeyTable.Name)
+                        else if (_table.Name == column.ForeignKeyTable.Name)
                         {
                             sb.AppendLine("                                            <td><%# Eval(\"" + fkColumn.Name + "\")%></td>");
                         }

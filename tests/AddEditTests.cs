@@ -1,5 +1,3 @@
-using System.IO;
-using System.Linq;
 using CodeGenAPI451.Enum;
 using Xunit;
 
@@ -91,6 +89,18 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("<asp:CompareValidator ID=\"CvCustomerID\" Operator=\"DataTypeCheck\" Type=\"Integer\"", files[0]);
             Assert.Contains("TxtCustomerID.Text", files[1]);
             Assert.DoesNotContain("DropDownList", files[0]);
+        }
+
+        [Fact]
+        public void KeyTheUserTypesIsValidatedOutsideThePrimaryKeyPanel()
+        {
+            Schema schema = new Schema(Language.CSharp);
+            schema.Orders.Columns[0].IsIdentity = false;
+            string[] files = WriteOrders(schema, Language.CSharp, ApplicationType.ASPNET);
+
+            Assert.DoesNotContain("PnlPrimaryKey", files[0] + files[1]);
+            Assert.Contains("<asp:RequiredFieldValidator ID=\"RfvOrderID\" ErrorMessage=\"Order ID is required!\" ControlToValidate=\"TxtOrderID\"", files[0]);
+            Assert.Contains("objOrders.OrderID = Convert.ToInt32(TxtOrderID.Text);", files[1]);
         }
 
         [Fact]
