@@ -148,13 +148,13 @@ namespace CodeGenAPI451
         }
 
         /// <summary>
-        /// The keys read from the page's controls, converted to their types. A foreign key to a
-        /// selected table is read from its drop-down list when isForeignKeyDropDown is true, else
-        /// from the text box TxtName.
+        /// The keys read from the page, converted to their types: from the hidden fields HfldName
+        /// that the grid page's script fills when isFromHiddenField is true (the key boxes are
+        /// disabled while editing, so they are not posted back), else from the key controls.
         /// </summary>
-        public static string GetCommaDelimitedPrimaryKeyWebControlsWithConvert(Table table, Language language, bool isForeignKeyDropDown)
+        public static string GetCommaDelimitedPrimaryKeyWebControlsWithConvert(Table table, Language language, bool isFromHiddenField)
         {
-            return Join(table, ", ", c => ConvertFromString(c, isForeignKeyDropDown ? c.WebControllValue : "Txt" + c.Name + ".Text", language));
+            return Join(table, ", ", c => ConvertFromString(c, isFromHiddenField ? "Hfld" + c.Name + ".Value" : c.WebControllValue, language));
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace CodeGenAPI451.Tests
 
             Assert.Equal("string orderID, string productID", Functions.GetCommaDelimitedPrimaryKeysAsString(table, Language.CSharp));
             Assert.Equal("orderID, productID", Functions.GetCommaDelimitedPrimaryKeys(table, Language.CSharp, true));
-            Assert.Equal("Convert.ToInt32(TxtOrderID.Text), new Guid(TxtProductID.Text)", Functions.GetCommaDelimitedPrimaryKeyWebControlsWithConvert(table, Language.CSharp, true));
+            Assert.Equal("Convert.ToInt32(HfldOrderID.Value), new Guid(HfldProductID.Value)", Functions.GetCommaDelimitedPrimaryKeyWebControlsWithConvert(table, Language.CSharp, true));
             Assert.Equal("/<%#: Item.OrderID %>/<%#: Item.ProductID %>", Functions.GetForwardSlashDelimitedItemPrimaryKeys(table));
             Assert.Equal("model.OrderID, model.ProductID", Functions.GetCommaDelimitedModelDotPrimaryKeys(table));
         }
