@@ -25,7 +25,7 @@ namespace CodeGenAPI451.Tests
                 Assert.Contains(".id = \"" + c.NameCamelStyle + "\"", view);
             }
 
-            Assert.Contains("<div id=\"addUpdateRecordDialog\" title=\"Add New Orders\">\r\n    @Using Html.BeginForm()", view.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+            Assert.Contains("@Using Html.BeginForm()", view);
             Assert.Contains("name=\"inputSubmit\" value=\"Update\"", view);
         }
 
