@@ -585,7 +585,7 @@ namespace CodeGenAPI451
                     sbInitializeMembers.AppendLine("            //");
                     sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + ".AutoSize = true;");
                     sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + ".Location = new System.Drawing.Point(" + lblX + ", " + lblPosY + ");");
-                    sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + ".Name = \".Lbl" + c.Name + "\";");
+                    sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + ".Name = \"Lbl" + c.Name + "\";");
                     sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + ".TabIndex = " + tabIndex + ";");
                     // Label text is cut to 18 characters before the colon to keep it short of the
                     // asterisk column at x=126.
@@ -602,7 +602,7 @@ namespace CodeGenAPI451
                         sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.AutoSize = true;");
                         sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.ForeColor = System.Drawing.Color.Red;");
                         sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.Location = new System.Drawing.Point(126, " + lblPosY + ");");
-                        sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.Name = \".Lbl" + c.Name + "\";");
+                        sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.Name = \"Lbl" + c.Name + "Asterisk\";");
                         sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.Size = new System.Drawing.Size(11, 13);");
                         sbInitializeMembers.AppendLine("            this.Lbl" + c.Name + "Asterisk.Text = \"*\";");
                     }

@@ -581,7 +581,7 @@ namespace CodeGenAPI451
                         sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.AutoSize = True");
                         sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.ForeColor = System.Drawing.Color.Red");
                         sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Location = New System.Drawing.Point(126, " + y1 + ")");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Name = \".Lbl" + column.Name + "\"");
+                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Name = \"Lbl" + column.Name + "Asterisk\"");
                         sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Size = New System.Drawing.Size(11, 13)");
                         sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Text = \"*\"");   
                     }
