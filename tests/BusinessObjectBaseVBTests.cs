@@ -1,4 +1,3 @@
-using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
 using CodeGenAPI451.Enum;
@@ -64,7 +63,7 @@ namespace CodeGenAPI451.Tests
         }
 
         [Fact]
-        public void NumbersASecondForeignKeyToTheSameTableAndConvertsANonNullableKey()
+        public void NumbersASecondForeignKeyToTheSameTableAndLoadsANonNullableKeyDirectly()
         {
             Schema schema = new Schema();
             schema.Orders.Columns.Add(new Column
@@ -79,7 +78,7 @@ namespace CodeGenAPI451.Tests
 
             Assert.Contains("Public ReadOnly Property Customers() As Lazy(Of Customers)", code);
             Assert.Contains("Public ReadOnly Property Customers1() As Lazy(Of Customers)", code);
-            Assert.Contains("SelectByPrimaryKey(" + Functions.GetForeignKeyVariableWithConvert(schema.Customers, schema.Orders.Columns[5]) + "))", code);
+            Assert.Contains("Return New Lazy(Of Customers)(Function() BusinessObject.Customers.SelectByPrimaryKey(BillToID))", code);
         }
     }
 }
