@@ -70,7 +70,7 @@ namespace Example
             new ControllerlBaseVB(orders, selectedTables, "Shop", path, "Shop", false, true, isCheckedView, viewNames,
                                   DatabaseObjectToGenerateFrom.Tables, ApplicationVersion.Professional);
 
-            new AddOrEditWinForm(orders, selectedTables, path, "AddOrders", "Shop", AddOrUpdateType.Add);
+            new AddOrEditWinForm(orders, selectedTables, path, "Add", "Shop", AddOrUpdateType.Add);
 
             foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories))
                 Console.WriteLine(file.Substring(root.Length + 1));
