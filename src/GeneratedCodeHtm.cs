@@ -408,6 +408,11 @@ namespace CodeGenAPI451
                     }
                 }
             }
+            else if (codeToGenerateType == CodeToGenerateType.DomainHelper)
+            {
+                sb.AppendLine("                    <li>CrudOperation" + _fileExtension + "</li>");
+                sb.AppendLine("                    <li>FieldType" + _fileExtension + "</li>");
+            }
             else
             {
                 var word = GetWordByCodeToGenerateType(codeToGenerateType);
