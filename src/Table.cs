@@ -97,10 +97,26 @@ namespace CodeGenAPI451
 
         public SQLType FirstPrimaryKeySQLDataType { get { return FirstPrimaryKey.SQLDataType; } }
 
-        /// <summary>The SQL type of the first primary key as a stored procedure parameter declares it.</summary>
+        /// <summary>
+        /// The SQL type of the first primary key as a stored procedure parameter declares it, for
+        /// example int or uniqueidentifier.
+        /// </summary>
         public string FirstPrimaryKeyStoredProcParameter
         {
-            get { return FirstPrimaryKey.SQLDataType.ToString(); }
+            get
+            {
+                switch (FirstPrimaryKey.SQLDataType)
+                {
+                    case SQLType.integer: return "int";
+                    case SQLType.character: return "char";
+                    case SQLType.decimalnumber: return "decimal";
+                    case SQLType.floatnumber: return "float";
+                    case SQLType.varcharmax: return "varchar(max)";
+                    case SQLType.nvarcharmax: return "nvarchar(max)";
+                    case SQLType.varbinarymax: return "varbinary(max)";
+                    default: return FirstPrimaryKey.SQLDataType.ToString();
+                }
+            }
         }
 
         public string FirstPrimaryKeySystemType { get { return Column.GetSystemType(FirstPrimaryKey.SQLDataType, Language); } }
