@@ -170,7 +170,7 @@ namespace CodeGenAPI451
                             {
                                 if (column.WinControlType == WinControlType.ComboBox)
                                 {
-                                    sb.AppendLine("            " + _addEditUserControlVariable + ".Cbx" + column.Name + ".Enabled = true;");
+                                    sb.AppendLine("            " + _addEditUserControlVariable + "." + column.WebControlID + ".Enabled = true;");
                                 }
                                 else
                                 {

@@ -150,7 +150,7 @@ namespace CodeGenAPI451
                             {
                                 if (col.WinControlType == WinControlType.ComboBox)
                                 {
-                                    header.AppendLine("            " + _addEditUserControlVariable + ".Cbx" + col.Name + ".Enabled = True");
+                                    header.AppendLine("            " + _addEditUserControlVariable + "." + col.WebControlID + ".Enabled = True");
                                 }
                                 else
                                 {

@@ -125,25 +125,27 @@ namespace CodeGenAPI451
         }
 
         /// <summary>
-        /// The mask of a masked text box: optional digits (9) with group separators, and two
-        /// decimals for a decimal column; empty for other columns.
+        /// The mask of a masked text box, which fills from the left and whose text the generated
+        /// code converts: a whole number takes optional digits or a sign (#), as many as its type
+        /// holds, with no group separator ("3,2" would not convert); a decimal takes any character
+        /// (C), since the point of a loaded "1,234.50" may fall anywhere; empty for other columns.
         /// </summary>
         public string WinMaskedTextBoxControlMask
         {
             get
             {
                 if (WinControlType == WinControlType.MaskedTextBoxWithDecimal)
-                    return "999,999,999,999.99";
+                    return new string('C', 18);
 
                 if (WinControlType != WinControlType.MaskedTextBoxNumeric)
                     return "";
 
                 switch (SQLDataType)
                 {
-                    case SQLType.tinyint: return "999";
-                    case SQLType.smallint: return "99,999";
-                    case SQLType.integer: return "9,999,999,999";
-                    default: return "9,999,999,999,999,999,999";
+                    case SQLType.tinyint: return "###";
+                    case SQLType.smallint: return "######";
+                    case SQLType.integer: return "###########";
+                    default: return "####################";
                 }
             }
         }

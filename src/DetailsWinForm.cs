@@ -81,7 +81,7 @@ namespace CodeGenAPI451
                         sbCB.AppendLine("                Txt" + column.Name + ".Text = "
                             + _table.VariableObjName + "." + column.Name + suffix + ";");
                     }
-                    else if (!column.IsPrimaryKey && !column.IsForeignKey && column.IsNullable && !column.IsStringField)
+                    else if (!column.IsPrimaryKey && column.IsNullable && !column.IsStringField)
                     {
                         // A blank line separates each null-checked block in the generated
                         // FillForm.

@@ -78,7 +78,6 @@ namespace CodeGenAPI451
                         sbFillFormBit.AppendLine("                Txt" + column.Name + ".Text = " + _table.VariableObjName + "." + column.Name + objectToString);
                     }
                     else if (!column.IsPrimaryKey &&
-                                !column.IsForeignKey &&
                                 column.IsNullable &&
                                 !column.IsStringField)
                     {

@@ -31,7 +31,7 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("internal System.Windows.Forms.ComboBox DdlCustomerID;", designer);
             Assert.Contains("internal System.Windows.Forms.DateTimePicker TxtOrderDate;", designer);
             Assert.Contains("internal System.Windows.Forms.MaskedTextBox TxtFreight;", designer);
-            Assert.Contains("this.TxtFreight.Mask = \"999,999,999,999.99\";", designer);
+            Assert.Contains("this.TxtFreight.Mask = \"CCCCCCCCCCCCCCCCCC\";", designer);
             Assert.Contains("this.LblOrderIDAsterisk.Name = \"LblOrderIDAsterisk\";", designer);
             Assert.Contains("this.TxtOrderDate.ValueChanged += new System.EventHandler(this.TxtOrderDate_ValueChanged);", designer);
             Assert.Contains("this.Load += new System.EventHandler(this.AddEditOrders_Load);", designer);

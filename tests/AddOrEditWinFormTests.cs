@@ -63,5 +63,17 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("private UnboundAddEditOrders objUnboundAddEditOrders;", Schema.Read(file + ".Designer.cs"));
             Assert.Contains("<resheader name=\"writer\">", Schema.Read(file + ".resx"));
         }
+
+        [Fact]
+        public void AKeyChosenFromAListIsEnabledThroughTheComboBoxOfTheUserControl()
+        {
+            Schema schema = new Schema(Language.CSharp);
+            schema.Orders.Columns[1].IsPrimaryKey = true;
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormEdit);
+
+            new AddOrEditWinForm(schema.Orders, schema.Selected, path, "Form", "Shop", AddOrUpdateType.Update);
+
+            Assert.Contains("objAddEditOrders.DdlCustomerID.Enabled = true;", Schema.Read(path + MyConstants.DirectoryWinFormEdit + "FormOrders.cs"));
+        }
     }
 }

@@ -55,5 +55,17 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("Friend WithEvents objUnboundAddEditOrders As Shop.UnboundAddEditOrders", Schema.Read(file + ".Designer.vb"));
             Assert.Contains("<resheader name=\"reader\">", Schema.Read(file + ".resx"));
         }
+
+        [Fact]
+        public void AKeyChosenFromAListIsEnabledThroughTheComboBoxOfTheUserControl()
+        {
+            Schema schema = new Schema();
+            schema.Orders.Columns[1].IsPrimaryKey = true;
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormEdit);
+
+            new AddOrEditWinFormVB(schema.Orders, schema.Selected, path, "Form", "Shop", AddOrUpdateType.Update);
+
+            Assert.Contains("objAddEditOrders.DdlCustomerID.Enabled = True", Schema.Read(path + MyConstants.DirectoryWinFormEdit + "FormOrders.vb"));
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("Shop.BusinessObject.Orders objOrders = Shop.BusinessObject.Orders.SelectByPrimaryKey(_orderID);", code);
             Assert.Contains("TxtOrderID.Text = objOrders.OrderID.ToString();", code);
             Assert.Contains("if(objOrders.Freight != null)", code);
+            Assert.Contains("TxtCustomerID.Text = objOrders.CustomerID.ToString();", code);
 
             string designer = Schema.Read(file + ".Designer.cs");
             foreach (string control in new[] { "TxtOrderID", "TxtCustomerID", "TxtOrderDate", "TxtFreight", "TxtShipName" })

@@ -17,6 +17,7 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("Sub New(orderID As Integer)", code);
             Assert.Contains("Dim objOrders As Shop.BusinessObject.Orders = Shop.BusinessObject.Orders.SelectByPrimaryKey(_orderID)", code);
             Assert.Contains("TxtShipName.Text = objOrders.ShipName", code);
+            Assert.Contains("TxtCustomerID.Text = objOrders.CustomerID.ToString()", code);
             Assert.Contains("Handles BtnClose.Click", code);
 
             string designer = Schema.Read(file + ".Designer.vb");

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using CodeGenAPI451.Enum;
 using Xunit;
 
@@ -117,9 +119,20 @@ namespace CodeGenAPI451.Tests
             Assert.DoesNotContain("SortExpression", date.GridViewColumnFieldNoSortNoHyperLink);
 
             Assert.Equal(WinControlType.MaskedTextBoxNumeric, count.WinControlType);
-            Assert.Equal("99,999", count.WinMaskedTextBoxControlMask);
+            Assert.Equal("######", count.WinMaskedTextBoxControlMask);
             Assert.Equal("typeof(System.Int16)", count.WinMaskedTextBoxControlValidatingType);
             Assert.Equal("ItemStyle-HorizontalAlign=\"Right\"", count.GridViewItemStyleHorizontalAlign);
+        }
+
+        [Theory]
+        [InlineData(SQLType.integer, "-1234")]
+        [InlineData(SQLType.money, "1,234.50")]
+        public void MaskedTextBoxTakesTheTextItIsLoadedWithAndGivesBackANumber(SQLType type, string loaded)
+        {
+            MaskedTextProvider box = new MaskedTextProvider(NewColumn("Amount", type, isNullable: true).WinMaskedTextBoxControlMask);
+
+            Assert.True(box.Set(loaded));
+            Assert.Equal(Convert.ToDecimal(loaded), Convert.ToDecimal(box.ToString(false, true).Trim().Replace(",", "").Replace(" ", "")));
         }
     }
 }
