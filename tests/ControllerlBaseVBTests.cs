@@ -25,5 +25,19 @@ namespace CodeGenAPI451.Tests
             foreach (Column c in schema.Orders.Columns)
                 Assert.Contains(schema.Orders.VariableObjName + "." + c.Name + " = model." + c.Name, code);
         }
+            [Fact]
+        public void ApiControllerBaseFromTablesGetsTheBusinessObjectMethods()
+        {
+            // ControllerlBaseVB hands its DatabaseObjectToGenerateFrom on to BusinessObjectBaseVB,
+            // which names generation from tables TableView where the controller names it Table.
+            Schema schema = new Schema();
+            string path = Schema.NewFolder(MyConstants.DirectoryApiControllerBase);
+
+            new ControllerlBaseVB(schema.Orders, schema.Selected, "Shop", path, "Shop", false, true, new IsCheckedView(), new ViewNames(),
+                DatabaseObjectToGenerateFrom.Table, ApplicationVersion.ProfessionalPlus, ApplicationType.ASPNETMVC5, ControllerBaseType.ApiControllerBase);
+
+            string code = Schema.Read(path + MyConstants.DirectoryApiControllerBase + "OrdersApiControllerBase.vb");
+            Assert.Contains("Function SelectByPrimaryKey(", code);
+        }
     }
 }
