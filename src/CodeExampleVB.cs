@@ -241,15 +241,11 @@ namespace CodeGenAPI451
 
             if (!string.IsNullOrEmpty(columnName))
             {
-                string lambda = string.Empty;
-                // On .NET 2.0 and 3.5 the comparer is passed with AddressOf. Later targets omit
-                // it, so the generated Sort call matches that framework's VB syntax.
-                if ((_targetFramework == TargetFramework.DotNetFramework35) || (_targetFramework == TargetFramework.DotNetFramework20))
-                    lambda = "AddressOf ";
-
+                // ByX is a Comparison field of the business object for every framework, so it
+                // is passed as it is (AddressOf takes only a method).
                 sb.AppendLine("");
                 sb.AppendLine("        ' Example 1:  you can optionally sort the collection in ascending order by your chosen field  ");
-                sb.AppendLine("        " + _table.VariableObjCollectionName + ".Sort(" + lambda + _table.Name + ".By" + columnName + ")");
+                sb.AppendLine("        " + _table.VariableObjCollectionName + ".Sort(" + _table.Name + ".By" + columnName + ")");
                 sb.AppendLine("");
                 sb.AppendLine("        ' Example 2:  to sort in descending order, add this line to the Sort code in Example 1");
                 sb.AppendLine("        " + _table.VariableObjCollectionName + ".Reverse()");

@@ -95,7 +95,7 @@ namespace CodeGenAPI451.Tests
             Assert.Equal("FreightTotal, TaxTotal", Functions.RemoveLastComma("FreightTotal, TaxTotal, "));
             Assert.Equal("{\"A\", \"A\"}, _\r\n{\"B\", \"B\"} _", Functions.RemoveTheVeryLastComma("{\"A\", \"A\"}, _\r\n{\"B\", \"B\"}, _\r\n"));
             Assert.Equal("sb.Append(\"[A] \")", Functions.RemoveTheVeryLastComma("sb.Append(\"[A], \")\r\n"));
-            Assert.Equal("sb.Append(\"(a) AND \")\r\nsb.Append(\"(b)\")", Functions.RemoveLastAnd("sb.Append(\"(a) AND \")\r\nsb.Append(\"(b) AND \")\r\n"));
+            Assert.Equal("sb.Append(\"(a) AND \")\r\nsb.Append(\"(b)\")\r\n", Functions.RemoveLastAnd("sb.Append(\"(a) AND \")\r\nsb.Append(\"(b) AND \")\r\n"));
         }
 
         [Theory]
