@@ -21,7 +21,11 @@ namespace CodeGenAPI451
         /// <summary>The owner (schema) as it is in the database, for example dbo.</summary>
         public string OwnerOriginal { get; set; }
 
-        /// <summary>The root namespace of the generated code; may be empty.</summary>
+        /// <summary>
+        /// The namespace the generated business objects stand under, before .BusinessObject: the
+        /// nameSpace handed to the generators, or for application types whose generated files
+        /// take the project's root namespace (MVC 5, WinForms) that root namespace or empty.
+        /// </summary>
         public string NameSpace { get; set; }
 
         /// <summary>The language the fragments are written in.</summary>
