@@ -75,8 +75,8 @@ namespace CodeGenAPI451
             using (StreamWriter writer = new StreamWriter(_path + MyConstants.WordHomeController+ _fileExtension))
             {
                 StringBuilder myCode = new StringBuilder();
-                // The website name must be a valid namespace name here too, as in the C# output.
-                myCode.AppendLine("Namespace " + _websiteName+".Controllers");
+                // VB prefixes the project's RootNamespace (the website name), as in the other VB files.
+                myCode.AppendLine("Namespace Controllers");
                 myCode.AppendLine("");
                 myCode.AppendLine("    Public Class HomeController");
                 myCode.AppendLine("        Inherits System.Web.Mvc.Controller");

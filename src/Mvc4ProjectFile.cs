@@ -1146,11 +1146,11 @@ namespace CodeGenAPI451
                 csprojectFile.AppendLine("    <Content Include=\"Scripts\\_references.js\" />");
                 csprojectFile.AppendLine("    <Content Include=\"Content\\Images\\accent.png\" />");
                 csprojectFile.AppendLine("    <Content Include=\"Content\\Images\\bullet.png\" />");
-                csprojectFile.AppendLine("    <Content Include=\"Views\\_ViewStart.cshtml\" />");
-                csprojectFile.AppendLine("    <Content Include=\"Views\\Home\\BusinessAndDataObjects.cshtml\" />");
-                csprojectFile.AppendLine("    <Content Include=\"Views\\Home\\Index.cshtml\" />");
-                csprojectFile.AppendLine("    <Content Include=\"Views\\Shared\\Error.cshtml\" />");
-                csprojectFile.AppendLine("    <Content Include=\"Views\\Shared\\_Layout.cshtml\" />");
+                csprojectFile.AppendLine("    <Content Include=\"Views\\_ViewStart" + _fileExtension + "html\" />");
+                csprojectFile.AppendLine("    <Content Include=\"Views\\Home\\BusinessAndDataObjects" + _fileExtension + "html\" />");
+                csprojectFile.AppendLine("    <Content Include=\"Views\\Home\\Index" + _fileExtension + "html\" />");
+                csprojectFile.AppendLine("    <Content Include=\"Views\\Shared\\Error" + _fileExtension + "html\" />");
+                csprojectFile.AppendLine("    <Content Include=\"Views\\Shared\\_Layout" + _fileExtension + "html\" />");
                 csprojectFile.AppendLine("    <Content Include=\"Views\\Web.config\" />");
                 csprojectFile.AppendLine("  </ItemGroup>");
                 // This empty ItemGroup has no effect on the build.

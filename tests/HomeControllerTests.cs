@@ -18,14 +18,15 @@ namespace CodeGenAPI451.Tests
         }
 
         [Fact]
-        public void WritesAVbFileForVb()
+        public void WritesAVbFileWhoseNamespaceTheRootNamespacePrefixes()
         {
             string path = Schema.NewFolder();
 
             new HomeController(path, Language.VB, "ShopWeb");
 
             string code = Schema.Read(path + "HomeController.vb");
-            Assert.Contains("Namespace ShopWeb.Controllers", code);
+            Assert.Contains("Namespace Controllers", code);
+            Assert.DoesNotContain("ShopWeb", code);
             Assert.Contains("Inherits System.Web.Mvc.Controller", code);
         }
     }

@@ -21,5 +21,20 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("<Compile Include=\"" + MyConstants.DirectoryFields + "OrdersFields.vb\" />", project);
             Assert.Contains("<Compile Include=\"" + MyConstants.DirectoryFieldsBase + "OrdersFieldsBase.vb\" />", project);
         }
+
+        [Fact]
+        public void AVbProjectListsTheHomeAndSharedViewsAsVbhtml()
+        {
+            Schema schema = new Schema();
+            string file = Schema.NewFolder() + "ShopWeb.vbproj";
+
+            new Mvc4ProjectFile(schema.Selected, file, Language.VB, "ShopWeb", "1234", DatabaseObjectToGenerateFrom.Tables, ApplicationVersion.ProfessionalPlus,
+                false, new IsCheckedView(), new ViewNames(), ".vb", false);
+
+            string project = Schema.Read(file);
+            Assert.Contains("<Content Include=\"Views\\Home\\Index.vbhtml\" />", project);
+            Assert.Contains("<Content Include=\"Views\\Shared\\_Layout.vbhtml\" />", project);
+            Assert.DoesNotContain(".cshtml", project);
+        }
     }
 }
