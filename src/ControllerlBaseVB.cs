@@ -193,7 +193,7 @@ namespace CodeGenAPI451
                     WriteAddEdit(sb);
                 }
 
-                if (_isCheckedView.ListSearch)
+                if (_isCheckedView.ListSearch || _generateFrom == DatabaseObjectToGenerateFrom.Table)
                 {
                     WriteGetFilteredData(sb);
                 }
@@ -255,7 +255,7 @@ namespace CodeGenAPI451
                     WriteGetUpdateViewModel(sb);
                 }
 
-                if (_isCheckedView.ListCrudRedirect || _isCheckedView.ListCrud)
+                if (_isCheckedView.ListCrudRedirect || _isCheckedView.ListCrud || _isCheckedView.ListInline || _isCheckedView.ListForeach)
                 {
                     WriteDeletePost(sb);
                 }
@@ -325,17 +325,20 @@ namespace CodeGenAPI451
                     WriteGetUnboundViewModel(sb);
                 }
 
-                if (_isCheckedView.AddRecord || _isCheckedView.UpdateRecord || _isCheckedView.ListCrud)
+                if (_isCheckedView.AddRecord || _isCheckedView.UpdateRecord || _isCheckedView.ListCrud || _isCheckedView.ListInline)
                 {
                     WriteAddEdit(sb);
                 }
 
-                if (_isCheckedView.ListCrud || _isCheckedView.ListSearch)
+                if (_isCheckedView.ListCrud || _isCheckedView.ListSearch || _isCheckedView.ListInline)
                 {
                     WriteGetViewModel(sb);
                 }
 
-                if (!_isUseWebApi && _isCheckedView.ListSearch)
+                // the master/detail views filter the detail grid through the search grid data
+                bool isSearchGridData = _isCheckedView.ListSearch || _isCheckedView.ListMasterDetailGrid || _isCheckedView.ListMasterDetailSubGrid;
+
+                if (!_isUseWebApi && isSearchGridData)
                 {
                     WriteGetFilteredData(sb);
                 }
@@ -353,12 +356,12 @@ namespace CodeGenAPI451
                 if (!_isUseWebApi)
                 {
                     if (_isCheckedView.ListCrud || _isCheckedView.ListCrudRedirect || 
-                        _isCheckedView.ListReadOnly)
+                        _isCheckedView.ListReadOnly || _isCheckedView.ListInline || _isCheckedView.ListScrollLoad || isSearchGridData)
                     {
                         WriteGridData(sb);
                     }
 
-                    if (_isCheckedView.ListSearch)
+                    if (isSearchGridData)
                     {
                         WriteGridData(sb, "search");
                     }

@@ -25,5 +25,38 @@ namespace CodeGenAPI451.Tests
             foreach (Column c in schema.Orders.Columns)
                 Assert.Contains(schema.Orders.VariableObjName + "." + c.Name + " = model." + c.Name, code);
         }
+
+        [Theory]
+        [InlineData(false, "Private Function GetViewModel()", "Private Sub AddEditOrders(", "Public Function GridData(", "Public Function Delete(")]
+        [InlineData(true, "Public Function GridDataWithFilters(", "Private Function GetFilteredData(", "Public Function GridData(", "Public Function ListMasterDetailGridCustomerID(")]
+        public void AListViewAloneGetsTheActionsItsViewCalls(bool isMasterDetail, params string[] members)
+        {
+            Schema schema = new Schema();
+            string path = Schema.NewFolder(MyConstants.DirectoryControllerBase);
+            IsCheckedView isChecked = new IsCheckedView { ListInline = !isMasterDetail, ListMasterDetailGrid = isMasterDetail };
+            ViewNames viewNames = new ViewNames { ListInline = "ListInline", ListMasterDetailGrid = "ListMasterDetailGrid" };
+
+            new ControllerlBaseVB(schema.Orders, schema.Selected, "Shop", path, "Shop", false, true, isChecked, viewNames,
+                DatabaseObjectToGenerateFrom.Table, ApplicationVersion.ProfessionalPlus);
+
+            string code = Schema.Read(path + MyConstants.DirectoryControllerBase + "OrdersControllerBase.vb");
+
+            foreach (string member in members)
+                Assert.Contains(member, code);
+        }
+
+        [Fact]
+        public void TheApiBaseWritesTheFilterItsSearchActionCallsWithoutTheSearchView()
+        {
+            Schema schema = new Schema();
+            string path = Schema.NewFolder(MyConstants.DirectoryApiControllerBase);
+
+            new ControllerlBaseVB(schema.Orders, schema.Selected, "Shop", path, "Shop", false, true, new IsCheckedView(), new ViewNames(),
+                DatabaseObjectToGenerateFrom.Table, ApplicationVersion.ProfessionalPlus, ApplicationType.ASPNETMVC5, ControllerBaseType.ApiControllerBase);
+
+            string code = Schema.Read(path + MyConstants.DirectoryApiControllerBase + "OrdersApiControllerBase.vb");
+            Assert.Contains("GetFilteredData(sidx, sord, filters, totalRecords", code);
+            Assert.Contains("Private Function GetFilteredData(", code);
+        }
     }
 }
