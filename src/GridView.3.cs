@@ -354,9 +354,9 @@ namespace CodeGenAPI451
                         sb.AppendLine("            return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + startRowIndex + ", out totalRowCount, sortByExpression, Ddl" + _fkTable.Name + convertedFromNullable + ");");
                         sb.AppendLine("        }"); // end GetGridData
                     }
-                    else if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+                    else if (_gridViewType != GridViewType.ReadOnly || _generateFrom != DatabaseObjectToGenerateFrom.Views)
                     {
-                        sb.AppendLine("        public " + _table.Name + MyConstants.WordCollection + " GetGridData(int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
+                        sb.AppendLine("        public " + _table.NameFullyQualifiedBusinessObject + MyConstants.WordCollection + " GetGridData(int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
                         sb.AppendLine("        {");
 
                         // In ASP.NET 4.5 totals are summed here over the current page only. Other
@@ -419,7 +419,7 @@ namespace CodeGenAPI451
 
                 // Delete handling is emitted only for grid types that offer deletion through the
                 // object data source.
-                if (_gridViewType == GridViewType.ReadOnly || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                if (_gridViewType == GridViewType.Create_Read_Update_Delete_Single_Table || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                 {
                     AppendObjectDataSourceDeletedEvent(sb);
                 }

@@ -292,8 +292,8 @@ namespace CodeGenAPI451 {
                         sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + startRowIndexWithOneOffset + ", totalRowCount, sortByExpression, Ddl" + _fkTable.Name + deferencePK + ")");
                         sb.AppendLine("        End Function");
 
-                    } else if (_generateFrom == DatabaseObjectToGenerateFrom.StoredProcs) {
-                        sb.AppendLine("        Public Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As " + _table.Name + MyConstants.WordCollection);
+                    } else if (_gridViewType != GridViewType.ReadOnly || _generateFrom != DatabaseObjectToGenerateFrom.Views) {
+                        sb.AppendLine("        Public Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As " + _table.NameFullyQualifiedBusinessObject + MyConstants.WordCollection);
                         if (_gridViewType == GridViewType.Totals) {
                             int count = 0;
                             sb.AppendLine("            Dim " + _table.VariableObjCollectionName + " As " + _table.Name + MyConstants.WordCollection + " = " + _table.Name + ".SelectSkipAndTake(maximumRows, " + startRowIndexWithOneOffset + ", totalRowCount, sortByExpression)");
@@ -337,7 +337,7 @@ namespace CodeGenAPI451 {
                         AppendDropDownListDataModelBindingVB(sb);
                 }
 
-                if (_gridViewType == GridViewType.WebAPI || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                if (_gridViewType == GridViewType.Create_Read_Update_Delete_Single_Table || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                     AppendObjectDataSourceDeletedEventVB(sb);
 
                 if (_gridViewType == GridViewType.AddEdit)
