@@ -381,11 +381,11 @@ namespace CodeGenAPI451
                                     if (column.IsNullable)
                                     {
                                         sb.AppendLine("                if (" + _table.VariableObjName + "." + column.Name + ".HasValue)");
-                                        sb.AppendLine("                    _total" + column.Name + " += " + _table.VariableObjName + "." + column.Name + ".Value;");
+                                        sb.AppendLine("                    " + MyConstants.WordUnderScoreTotal + column.Name + " += " + _table.VariableObjName + "." + column.Name + ".Value;");
                                     }
                                     else
                                     {
-                                        sb.AppendLine("                _total" + column.Name + " += " + _table.VariableObjName + "." + column.Name + ";");
+                                        sb.AppendLine("                " + MyConstants.WordUnderScoreTotal + column.Name + " += " + _table.VariableObjName + "." + column.Name + ";");
                                     }
                                 }
 

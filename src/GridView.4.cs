@@ -349,7 +349,7 @@ namespace CodeGenAPI451 {
                 // Non-4.5 Totals pages compute their totals through the separate operations block
                 // instead of GetGridData.
                 if (_gridViewType == GridViewType.Totals && _appType != ApplicationType.ASPNET45)
-                    AppendTotalsOperations(sb);
+                    AppendTotalsOperationsVB(sb);
 
                 if (_gridViewType == GridViewType.Inline) {
                     AppendUpdateItemMethodVB(sb);

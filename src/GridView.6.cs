@@ -722,8 +722,8 @@ namespace CodeGenAPI451
                 if (!column.IsPrimaryKeyUnique)
                 {
                     AppendAddNewRecordConvertTo(save, column);
-                    AppendAddNewRecordRequiredValidation(requiredValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column);
-                    AppendAddNewRecordDataTypeValidation(dataTypeValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column);
+                    AppendAddNewRecordRequiredValidation(requiredValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column, false, false, false, false, true);
+                    AppendAddNewRecordDataTypeValidation(dataTypeValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column, false, false, false, false, true);
                 }
             }
 
@@ -732,8 +732,8 @@ namespace CodeGenAPI451
                 if (!column.IsPrimaryKey)
                 {
                     AppendAddNewRecordConvertTo(save, column);
-                    AppendAddNewRecordRequiredValidation(requiredValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column);
-                    AppendAddNewRecordDataTypeValidation(dataTypeValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column);
+                    AppendAddNewRecordRequiredValidation(requiredValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column, false, false, false, false, true);
+                    AppendAddNewRecordDataTypeValidation(dataTypeValidations, largestControlNameLength, largestControlTypeLength, largestFriendlyNameLength, formValidParameters, column, false, false, false, false, true);
                 }
             }
 

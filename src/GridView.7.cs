@@ -42,7 +42,7 @@ namespace CodeGenAPI451 {
             }
 
             sb.AppendLine("");
-            sb.AppendLine("        Protected Sub IBtnAdd_Click(sender As Object, e As ImageClickEventArgs)");
+            sb.AppendLine("        Protected Sub IBtnAdd_Click(sender As Object, e As System.Web.UI.ImageClickEventArgs)");
             sb.AppendLine("            ShowAddPanel()");
             sb.AppendLine("        End Sub");
             sb.AppendLine("");
@@ -50,7 +50,7 @@ namespace CodeGenAPI451 {
             sb.AppendLine("            ShowAddPanel()");
             sb.AppendLine("        End Sub");
             sb.AppendLine("");
-            sb.AppendLine("        Protected Sub IBtnAddNewRecord_Click(sender As Object, e As ImageClickEventArgs)");
+            sb.AppendLine("        Protected Sub IBtnAddNewRecord_Click(sender As Object, e As System.Web.UI.ImageClickEventArgs)");
             sb.AppendLine("            If IsFormValid(" + Functions.RemoveLastComma(isFormValid.ToString()) + ") Then");
             sb.AppendLine("                Dim isErrorOccured As Boolean = False");
             sb.AppendLine("");
@@ -79,7 +79,7 @@ namespace CodeGenAPI451 {
             sb.AppendLine("            End If");
             sb.AppendLine("        End Sub");
             sb.AppendLine("");
-            sb.AppendLine("        Protected Sub IBtnCancelAdd_Click(sender As Object, e As ImageClickEventArgs)");
+            sb.AppendLine("        Protected Sub IBtnCancelAdd_Click(sender As Object, e As System.Web.UI.ImageClickEventArgs)");
             sb.AppendLine("            ClearControlValues()");
             sb.AppendLine("            HideAddPanel()");
             sb.AppendLine("        End Sub");
@@ -163,7 +163,7 @@ namespace CodeGenAPI451 {
                 foreach (Column column in _table.Columns) {
                     if (column.SQLDataType == SQLType.bit) {
                         sb.AppendLine("");
-                        sb.AppendLine("        Protected Sub IBtn" + column.Name + "_Click(sender As Object, e As ImageClickEventArgs)");
+                        sb.AppendLine("        Protected Sub IBtn" + column.Name + "_Click(sender As Object, e As System.Web.UI.ImageClickEventArgs)");
                         sb.AppendLine("            ' toggle checked and unchecked image, then save");
                         sb.AppendLine("            Dim ibtn As ImageButton = TryCast(sender, ImageButton)");
 
@@ -303,14 +303,9 @@ namespace CodeGenAPI451 {
             // an input control here, or one of the blanks below.
             if ((!column.IsBinaryOrSpatialDataType && _gridViewType == GridViewType.Search) || _gridViewType == GridViewType.Inline) {
                 if (column.IsForeignKey) {
-                    // Only a foreign key whose table is also selected gets a dropdown. Its
-                    // SelectMethod expects a generated Get<FKTable>DropDownListData method. An
-                    // unselected foreign key falls back to a text box.
-                    if (column.IsForeignKeyAndFKTableIsSelected) {
-                        webControls.AppendLine("\t        \t    <td style=\"width:100px; text-align: center;\"><asp:DropDownList ID=\"Ddl" + column.Name + "\" SkinID=\"DropDownInline\" SelectMethod=\"Get" + column.ForeignKeyTable.Name + "DropDownListData\" DataValueField=\"" + column.ForeignKeyTable.FirstPrimaryKeyName + "\" DataTextField=\"" + column.ForeignKeyTable.DataTextField + "\" AppendDataBoundItems=\"true\" runat=\"server\"><asp:ListItem Value=\"\">Select One</asp:ListItem></asp:DropDownList></td>");
-                    } else {
-                        webControls.AppendLine("\t        \t    <td style=\"width:100px; text-align: center;\"><asp:TextBox ID=\"Txt" + column.Name + "\" SkinID=\"TextBoxInline\" runat=\"server\" /></td>");
-                    }
+                    // Every foreign key gets a text box: the search and add code-behinds read
+                    // Txt<Column>.Text for it.
+                    webControls.AppendLine("\t        \t    <td style=\"width:100px; text-align: center;\"><asp:TextBox ID=\"Txt" + column.Name + "\" SkinID=\"TextBoxInline\" runat=\"server\" /></td>");
                 } else {
                     if (column.SQLDataType == SQLType.bit) {
                         if (_gridViewType == GridViewType.Search) {

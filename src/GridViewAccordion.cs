@@ -279,9 +279,7 @@ namespace CodeGenAPI451
             {
                 StringBuilder sb = new StringBuilder();
                 string questionMark = "?";
-                // Unlike the C# version, the VB version converts with Convert.To<native type>, and
-                // it builds the selection method name from the table name, not from the
-                // referencing column name.
+                // Unlike the C# version, the VB version converts with Convert.To<native type>.
                 string hiddenFieldValueAsCastedType = "Convert.To"+ _table.FirstPrimaryKeySystemTypeNative + "(Hf" + _table.FirstPrimaryKeyName + ".Value)";
                 string hiddenFieldCondition = "If Hf" + _table.FirstPrimaryKeyName + ".HasValue Then";
 
@@ -312,7 +310,7 @@ namespace CodeGenAPI451
 
                 sb.AppendLine("        Public Function GetGridData(<Control> Hf" + _table.FirstPrimaryKeyName + " As " + _table.FirstPrimaryKeySystemType + questionMark + ") As " + _referencingTable.Name + MyConstants.WordCollection);
                 sb.AppendLine("            " + hiddenFieldCondition + "");
-                sb.AppendLine("                Return " + _referencingTable.NameFullyQualifiedBusinessObject + ".Select" + _referencingTable.Name + MyConstants.WordCollection + "By" + _table.Name + "(" + hiddenFieldValueAsCastedType + ")");
+                sb.AppendLine("                Return " + _referencingTable.NameFullyQualifiedBusinessObject + ".Select" + _referencingTable.Name + MyConstants.WordCollection + "By" + _referencingColumnName + "(" + hiddenFieldValueAsCastedType + ")");
                 sb.AppendLine("            Else");
                 sb.AppendLine("                Return Nothing");
                 sb.AppendLine("            End If");
