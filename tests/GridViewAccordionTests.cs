@@ -24,5 +24,18 @@ namespace CodeGenAPI451.Tests
             foreach (Column column in schema.Orders.Columns)
                 Assert.Contains(column.GridViewColumnFieldNoSortNoHyperLink, page);
         }
+
+        [Fact]
+        public void VBSelectsTheChildRowsByTheReferencingColumn()
+        {
+            Schema schema = new Schema();
+            string folder = Schema.NewFolder().TrimEnd('\\');
+
+            new GridViewAccordion(GridViewStyle.Classic, schema.Customers, schema.Selected, schema.ForeignKeys, ".vb", "Shop", Language.VB, "VB", folder,
+                                  AddEditTests.Prefixes(), false, ApplicationType.ASPNET45);
+
+            Assert.Contains("Return Shop.BusinessObject.Orders.SelectOrdersCollectionByCustomerID(Convert.ToInt32(HfCustomerID.Value))",
+                            Schema.Read(folder + "\\GroupingOrdersByCustomers.aspx.vb"));
+        }
     }
 }
