@@ -292,8 +292,8 @@ namespace CodeGenAPI451 {
                         sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + startRowIndexWithOneOffset + ", totalRowCount, sortByExpression, Ddl" + _fkTable.Name + deferencePK + ")");
                         sb.AppendLine("        End Function");
 
-                    } else if (_generateFrom == DatabaseObjectToGenerateFrom.StoredProcs) {
-                        sb.AppendLine("        Public Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As " + _table.Name + MyConstants.WordCollection);
+                    } else if (_gridViewType != GridViewType.ReadOnly || _generateFrom != DatabaseObjectToGenerateFrom.Views) {
+                        sb.AppendLine("        Public Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As " + _table.NameFullyQualifiedBusinessObject + MyConstants.WordCollection);
                         if (_gridViewType == GridViewType.Totals) {
                             int count = 0;
                             sb.AppendLine("            Dim " + _table.VariableObjCollectionName + " As " + _table.Name + MyConstants.WordCollection + " = " + _table.Name + ".SelectSkipAndTake(maximumRows, " + startRowIndexWithOneOffset + ", totalRowCount, sortByExpression)");
@@ -337,7 +337,7 @@ namespace CodeGenAPI451 {
                         AppendDropDownListDataModelBindingVB(sb);
                 }
 
-                if (_gridViewType == GridViewType.WebAPI || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                if (_gridViewType == GridViewType.Create_Read_Update_Delete_Single_Table || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                     AppendObjectDataSourceDeletedEventVB(sb);
 
                 if (_gridViewType == GridViewType.AddEdit)
@@ -349,7 +349,7 @@ namespace CodeGenAPI451 {
                 // Non-4.5 Totals pages compute their totals through the separate operations block
                 // instead of GetGridData.
                 if (_gridViewType == GridViewType.Totals && _appType != ApplicationType.ASPNET45)
-                    AppendTotalsOperations(sb);
+                    AppendTotalsOperationsVB(sb);
 
                 if (_gridViewType == GridViewType.Inline) {
                     AppendUpdateItemMethodVB(sb);
@@ -516,7 +516,7 @@ namespace CodeGenAPI451 {
         private void AppendJavaScriptForMoreInfo(StringBuilder sb) {
             string webApiMethod = _table.Name + MyConstants.WordWeb + MyConstants.WordDotAspx + "/Get" + _table.Name;
             if (!_isOrganizeGeneratedWebForms) {
-                webApiMethod = _organizeWebForm.PrefixForCheckedWebFormGridViewMoreInfo + _table.Name + MyConstants.WordDotAspx + "/Get" + _table.Name;
+                webApiMethod = Functions.GetWebFormFileNamePrefix(_gridViewType, _organizeWebForm) + _table.Name + MyConstants.WordDotAspx + "/Get" + _table.Name;
             }
 
             sb.AppendLine("    <script type=\"text/javascript\">");
