@@ -516,7 +516,7 @@ namespace CodeGenAPI451 {
         private void AppendJavaScriptForMoreInfo(StringBuilder sb) {
             string webApiMethod = _table.Name + MyConstants.WordWeb + MyConstants.WordDotAspx + "/Get" + _table.Name;
             if (!_isOrganizeGeneratedWebForms) {
-                webApiMethod = Functions.GetWebFormFileNamePrefix(_gridViewType, _organizeWebForm) + _table.Name + MyConstants.WordDotAspx + "/Get" + _table.Name;
+                webApiMethod = _organizeWebForm.PrefixForCheckedWebFormGridViewMoreInfo + _table.Name + MyConstants.WordDotAspx + "/Get" + _table.Name;
             }
 
             sb.AppendLine("    <script type=\"text/javascript\">");

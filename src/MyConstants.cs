@@ -75,7 +75,7 @@ namespace CodeGenAPI451
         public const string WordViewModelBase = "ViewModelBase";
         public const string WordViewModels = "ViewModels";
         public const string WordViewModelsDotBase = "ViewModels.Base";
-        public const string WordWeb = "";
+        public const string WordWeb = "Web";
         public const string WordWebApiConfig = "WebApiConfig";
     }
 }

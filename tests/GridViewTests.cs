@@ -90,9 +90,22 @@ namespace CodeGenAPI451.Tests
         public void MoreInfoScriptCallsTheWebMethodOfItsOwnPage()
         {
             string[] files = Write(GridViewType.MoreInfoOnly, Language.CSharp, ApplicationType.ASPNET45);
-            Assert.Contains("Inherits=\"Shop.GridViewMoreInfoOnlyOrders\"", files[0]);
-            Assert.Contains("var urlAndMethod = \"GridViewMoreInfoOnlyOrders.aspx/GetOrders\";", files[0]);
+            Assert.Contains("Inherits=\"Shop.MoreInfoOrders\"", files[0]);
+            Assert.Contains("var urlAndMethod = \"MoreInfoOrders.aspx/GetOrders\";", files[0]);
             Assert.Contains("public static Orders GetOrders(string orderID)", files[1]);
+        }
+
+        [Fact]
+        public void OrganizedPageClassDoesNotHideTheBusinessObjectOfItsTable()
+        {
+            Schema schema = new Schema(Language.CSharp);
+            string folder = Schema.NewFolder().TrimEnd('\\');
+
+            new GridView(GridViewType.ReadOnly, GridViewStyle.Classic, schema.Orders, schema.Selected, schema.ForeignKeys, ".cs", "Shop", Language.CSharp, "C#",
+                         folder, true, AddEditTests.Prefixes(), ApplicationVersion.Professional, false);
+
+            string page = Schema.Read(folder + "\\Orders" + MyConstants.WordWeb + ".aspx");
+            Assert.Contains("Inherits=\"Shop.OrdersWeb\"", page);
         }
     }
 }
