@@ -104,23 +104,13 @@ namespace CodeGenAPI451
                 if (IsPrimaryKeyUnique)
                     return WinControlType.TextBox;
 
-                switch (SQLDataType)
-                {
-                    case SQLType.bigint:
-                    case SQLType.integer:
-                    case SQLType.smallint:
-                    case SQLType.tinyint:
-                        return WinControlType.MaskedTextBoxNumeric;
-                    case SQLType.decimalnumber:
-                    case SQLType.numeric:
-                    case SQLType.money:
-                    case SQLType.smallmoney:
-                    case SQLType.floatnumber:
-                    case SQLType.real:
-                        return WinControlType.MaskedTextBoxWithDecimal;
-                    default:
-                        return WinControlType.TextBox;
-                }
+                if (!IsNumericField)
+                    return WinControlType.TextBox;
+
+                if (IsMoneyOrDecimalField || SQLDataType == SQLType.floatnumber || SQLDataType == SQLType.real)
+                    return WinControlType.MaskedTextBoxWithDecimal;
+
+                return WinControlType.MaskedTextBoxNumeric;
             }
         }
 
