@@ -74,6 +74,7 @@ namespace CodeGenAPI451
                 StringBuilder sbSaveFormToObject = new StringBuilder();
                 StringBuilder sbDateTimeEventMethods = new StringBuilder();
                 StringBuilder sbDateTimeSetInitialDate = new StringBuilder();
+                StringBuilder sbAddPrimaryKeyFormToObject = new StringBuilder();
 
                 foreach (Column c in _table.Columns)
                 {
@@ -248,6 +249,14 @@ namespace CodeGenAPI451
                         sbSaveFormToObject.AppendLine("");
                     }
 
+                    if (c.IsPrimaryKey && !c.IsPrimaryKeyUnique && c.SQLDataType != SQLType.bit && !c.IsIdentity && !c.IsComputed && !c.IsUniqueIdWithNewId && !c.IsDateWithGetDate)
+                    {
+                        if (c.IsForeignKey)
+                            sbAddPrimaryKeyFormToObject.AppendLine("                " + Functions.GetWebControlFieldAssignment(_table, c, _selectedTables, Language.CSharp));
+                        else
+                            sbAddPrimaryKeyFormToObject.AppendLine("                " + c.WebControlFieldAssignment);
+                    }
+
                     // Nullable non-bit columns save null on empty input and the converted value
                     // otherwise. Bit columns go only through the block above, so the two blocks
                     // never both write a column.
@@ -388,8 +397,8 @@ namespace CodeGenAPI451
                 sbClass.AppendLine("");
                 sbClass.AppendLine("            if (String.IsNullOrEmpty(errors))");
                 sbClass.AppendLine("            {");
-                sbClass.AppendLine("                AddOrUpdate" + _table.Name + "();");
-                sbClass.AppendLine("                WindowHelper.CloseParent(this);");
+                sbClass.AppendLine("                if (AddOrUpdate" + _table.Name + "())");
+                sbClass.AppendLine("                    WindowHelper.CloseParent(this);");
                 sbClass.AppendLine("            }");
                 sbClass.AppendLine("            else");
                 sbClass.AppendLine("            {");
@@ -453,11 +462,12 @@ namespace CodeGenAPI451
                 sbClass.AppendLine("        }");
                 sbClass.AppendLine("");
 
-                sbClass.AppendLine("        private void AddOrUpdate" + _table.Name + "()");
+                sbClass.AppendLine("        private bool AddOrUpdate" + _table.Name + "()");
                 sbClass.AppendLine("        {");
                 if (_contentType == AppendAddEditRecordContentType.Unbound)
                 {
                     sbClass.AppendLine("            // place your code here");
+                    sbClass.AppendLine("            return true;");
                 }
                 else
                 {
@@ -474,6 +484,7 @@ namespace CodeGenAPI451
                     sbClass.AppendLine("            if (Operation == CrudOperation.Add)");
                     sbClass.AppendLine("            {");
                     sbClass.AppendLine("                " + _table.VariableObjName + " = new " + _table.NameFullyQualifiedBusinessObject + "();");
+                    sbClass.Append(sbAddPrimaryKeyFormToObject.ToString());
                     sbClass.AppendLine("            }");
                     sbClass.AppendLine("            else");
                     sbClass.AppendLine("            {");
@@ -500,7 +511,10 @@ namespace CodeGenAPI451
                     sbClass.AppendLine("                    MessageBox.Show(ex.Message, \"An error occured on item insertion!\");");
                     sbClass.AppendLine("                else");
                     sbClass.AppendLine("                    MessageBox.Show(ex.Message, \"An error occured on item update!\");");
+                    sbClass.AppendLine("                return false;");
                     sbClass.AppendLine("            }");
+                    sbClass.AppendLine("");
+                    sbClass.AppendLine("            return true;");
                 }
                 sbClass.AppendLine("        }");
 

@@ -1,3 +1,4 @@
+using System;
 using CodeGenAPI451.Enum;
 using Xunit;
 
@@ -50,6 +51,21 @@ namespace CodeGenAPI451.Tests
             Assert.DoesNotContain("SelectByPrimaryKey", code);
             Assert.Contains("internal System.Windows.Forms.ComboBox DdlCustomerID;", Schema.Read(file + ".Designer.cs"));
             Assert.Contains("<resheader name=\"writer\">", Schema.Read(file + ".resx"));
+        }
+
+        [Fact]
+        public void AUserEnteredKeyIsSavedOnAddAndAFailedSaveKeepsTheFormOpen()
+        {
+            Schema schema = new Schema(Language.CSharp);
+            schema.Customers.Columns[0].IsIdentity = false;
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormUserControl);
+
+            new AddEditUserControl(schema.Customers, schema.Selected, path, "Shop", AppendAddEditRecordContentType.None);
+
+            string code = Schema.Read(path + MyConstants.DirectoryWinFormUserControl + "AddEditCustomers.cs");
+            Assert.Contains("objCustomers = new Shop.BusinessObject.Customers();" + Environment.NewLine + "                objCustomers.CustomerID = Convert.ToInt32(TxtCustomerID.Text);", code);
+            Assert.Contains("if (AddOrUpdateCustomers())", code);
+            Assert.Contains("return false;", code.Substring(code.IndexOf("catch (Exception ex)")));
         }
     }
 }
