@@ -73,6 +73,7 @@ namespace CodeGenAPI451
                 StringBuilder sbMaskedTextBoxString = new StringBuilder("");
                 StringBuilder sbConfigSearchControl = new StringBuilder("");
                 StringBuilder sbFunctionForOther = new StringBuilder("");
+                StringBuilder sbAddPrimaryKeyFormToObject = new StringBuilder("");
 
     	        // Funcs
                 foreach (Column column in _table.Columns)
@@ -236,6 +237,14 @@ namespace CodeGenAPI451
     			        sbUpdateOr.AppendLine("");
     		        }
 
+    		        if (column.IsPrimaryKey && !column.IsPrimaryKeyUnique && column.SQLDataType != SQLType.bit && !(column.IsIdentity || column.IsComputed || column.IsUniqueIdWithNewId || column.IsDateWithGetDate))
+    		        {
+    			        if (column.IsForeignKey)
+    				        sbAddPrimaryKeyFormToObject.AppendLine("                " + Functions.GetWebControlFieldAssignment(_table, column, _selectedTables, Enum.Language.VB));
+    			        else
+    				        sbAddPrimaryKeyFormToObject.AppendLine("                " + column.WebControlFieldAssignment);
+    		        }
+
     		        if (column.IsNullable && column.SQLDataType != SQLType.bit)
     		        {
     			        // Keys are not excluded on this path. A nullable key column would be
@@ -360,11 +369,11 @@ namespace CodeGenAPI451
                 sb.AppendLine("        Private _operation As CrudOperation");
                 sb.AppendLine("");
                 sb.AppendLine(sbPublicProperties.ToString());
-                sb.AppendLine("        Public Property Operation() As String");
+                sb.AppendLine("        Public Property Operation() As CrudOperation");
                 sb.AppendLine("            Get");
                 sb.AppendLine("                Return _operation");
                 sb.AppendLine("            End Get");
-                sb.AppendLine("            Set(ByVal value As String)");
+                sb.AppendLine("            Set(ByVal value As CrudOperation)");
                 sb.AppendLine("                _operation = value");
                 sb.AppendLine("            End Set");
                 sb.AppendLine("        End Property");
@@ -386,8 +395,9 @@ namespace CodeGenAPI451
                 // Saving and closing happen only when every check passed. Otherwise all messages
                 // are shown together and the control stays open.
                 sb.AppendLine("            If String.IsNullOrEmpty(errors) Then");
-                sb.AppendLine("                AddOrUpdate" + _table.Name + "()");
-                sb.AppendLine("                WindowHelper.CloseParent(Me)");
+                sb.AppendLine("                If AddOrUpdate" + _table.Name + "() Then");
+                sb.AppendLine("                    WindowHelper.CloseParent(Me)");
+                sb.AppendLine("                End If");
                 sb.AppendLine("            Else");
                 sb.AppendLine("                MessageBox.Show(errors, \"Validation errors\")");
                 sb.AppendLine("            End If");
@@ -443,7 +453,7 @@ namespace CodeGenAPI451
                 
     	        sb.AppendLine("        End Sub");
                 sb.AppendLine("");
-                sb.AppendLine("        Private Sub AddOrUpdate" + _table.Name + "()");
+                sb.AppendLine("        Private Function AddOrUpdate" + _table.Name + "() As Boolean");
                 
                 if (_contentType == AppendAddEditRecordContentType.Unbound)
                 {
@@ -463,6 +473,7 @@ namespace CodeGenAPI451
     	            // not on the form keep their values.
     	            sb.AppendLine("            If Operation = CrudOperation.Add Then");
                     sb.AppendLine("                " + _table.VariableObjName + " = New " + _table.NameFullyQualifiedBusinessObject + "()");
+                    sb.Append(sbAddPrimaryKeyFormToObject.ToString());
                     sb.AppendLine("            Else");
                     sb.AppendLine("                " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeys(_table, Enum.Language.VB, false, false, false) + ")");
                     sb.Append(sbInsert.ToString());
@@ -483,10 +494,12 @@ namespace CodeGenAPI451
                     sb.AppendLine("                Else");
                     sb.AppendLine("                    MessageBox.Show(ex.Message, \"An error occured on item update!\")");
                     sb.AppendLine("                End If");
+                    sb.AppendLine("                Return False");
                     sb.AppendLine("            End Try");   
                 }
                 
-    	        sb.AppendLine("        End Sub");
+    	        sb.AppendLine("            Return True");
+    	        sb.AppendLine("        End Function");
                 sb.AppendLine("    End Class");
                 sw.Write(sb.ToString());
             }

@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace CodeGenAPI451.Tests
@@ -45,6 +46,22 @@ namespace CodeGenAPI451.Tests
             Assert.DoesNotContain("SelectByPrimaryKey", code);
             Assert.Contains("Friend WithEvents DdlCustomerID As System.Windows.Forms.ComboBox", Schema.Read(file + ".Designer.vb"));
             Assert.Contains("<resheader name=\"writer\">", Schema.Read(file + ".resx"));
+        }
+
+        [Fact]
+        public void AUserEnteredKeyIsSavedOnAddAndAFailedSaveKeepsTheFormOpen()
+        {
+            Schema schema = new Schema();
+            schema.Customers.Columns[0].IsIdentity = false;
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormUserControl);
+
+            new AddEditUserControlVB(schema.Customers, schema.Selected, path, "Shop", AppendAddEditRecordContentType.None);
+
+            string code = Schema.Read(path + MyConstants.DirectoryWinFormUserControl + "AddEditCustomers.vb");
+            Assert.Contains("objCustomers = New Shop.BusinessObject.Customers()" + Environment.NewLine + "                objCustomers.CustomerID = Convert.ToInt32(TxtCustomerID.Text)", code);
+            Assert.Contains("Public Property Operation() As CrudOperation", code);
+            Assert.Contains("If AddOrUpdateCustomers() Then", code);
+            Assert.Contains("Return False", code.Substring(code.IndexOf("Catch ex As Exception")));
         }
     }
 }
