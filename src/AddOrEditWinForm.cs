@@ -195,15 +195,16 @@ namespace CodeGenAPI451
                                 string child = column.ForeignKeyTable.VariableObjName;
                                 string childCollection = column.ForeignKeyTable.VariableObjCollectionName;
 
-                                // The suffix is the number of distinct foreign-key tables recorded
-                                // so far, not a per-table counter. If columns A and B both point
-                                // to table X, and column C points to table Y, A gets "child" and B
-                                // gets "child1" (one table seen). A third column pointing to X
-                                // after C would get "child2".
+                                // The suffix is a running counter shared by all tables, not a
+                                // per-table counter, and it advances on every repeated use. If
+                                // columns A and B both point to table X, and column C points to
+                                // table Y, A gets "child" and B gets "child1". A third column
+                                // pointing to X after C would get "child3".
                                 if (sbAlreadyUsed.ToString().Contains(column.ForeignKeyTable.NameFullyQualifiedBusinessObject + ","))
                                 {
                                     child += duplicateNumbering.ToString();
                                     childCollection += duplicateNumbering.ToString();
+                                    duplicateNumbering++;
                                 }
 
                                 // Only a string display field gets a "Choose One" placeholder row
@@ -231,7 +232,7 @@ namespace CodeGenAPI451
                                     }
                                     else
                                     {
-                                        sb.AppendLine("            " + child + "." + column.ForeignKeyTable.FirstPrimaryKeyName + " = -String.Empty;");
+                                        sb.AppendLine("            " + child + "." + column.ForeignKeyTable.FirstPrimaryKeyName + " = default(" + column.SystemType + ");");
                                     }
                                     sb.AppendLine("            " + child + "." + column.ForeignKeyTable.DataTextField + " = \"Choose One\";");
                                     sb.AppendLine("");
@@ -257,8 +258,8 @@ namespace CodeGenAPI451
                                     sb.AppendLine("");
                                 }
 
-                                // A table is recorded only on first use, so duplicateNumbering
-                                // counts distinct foreign-key tables. The trailing comma keeps one
+                                // A table is recorded only on first use, and duplicateNumbering
+                                // also advances then. The trailing comma keeps one
                                 // fully qualified name from matching as the prefix of a longer
                                 // one.
                                 if (!sbAlreadyUsed.ToString().Contains(column.ForeignKeyTable.NameFullyQualifiedBusinessObject + ","))

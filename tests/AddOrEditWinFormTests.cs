@@ -75,5 +75,20 @@ namespace CodeGenAPI451.Tests
 
             Assert.Contains("objAddEditOrders.DdlCustomerID.Enabled = true;", Schema.Read(path + MyConstants.DirectoryWinFormEdit + "FormOrders.cs"));
         }
+
+        [Fact]
+        public void EachColumnReferringToTheSameTableGetsItsOwnList()
+        {
+            Schema schema = new Schema(Language.CSharp);
+            schema.AddCustomerReference("BillToID");
+            schema.AddCustomerReference("ShipToID");
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormAdd);
+
+            new AddOrEditWinForm(schema.Orders, schema.Selected, path, "Form", "Shop", AddOrUpdateType.Add);
+
+            string code = Schema.Read(path + MyConstants.DirectoryWinFormAdd + "FormOrders.cs");
+            Assert.Contains("objAddEditOrders.DdlBillToID.DataSource = objCustomersCol1;", code);
+            Assert.Contains("objAddEditOrders.DdlShipToID.DataSource = objCustomersCol2;", code);
+        }
     }
 }

@@ -49,6 +49,24 @@ namespace CodeGenAPI451.Tests
             ForeignKeys.Rows.Add("FK_Orders_Customers", "dbo", "Orders", "CustomerID", "dbo", "Customers", "CustomerID");
         }
 
+        /// <summary>
+        /// Adds to Orders one more nullable column that refers to Customers (BillToID, say), with
+        /// its foreign-key row.
+        /// </summary>
+        public void AddCustomerReference(string name)
+        {
+            Orders.Columns.Add(NewColumn(Orders, name, SQLType.integer, c =>
+            {
+                c.IsNullable = true;
+                c.IsForeignKey = true;
+                c.ForeignKeyTableOwnerOriginal = "dbo";
+                c.ForeignKeyTableNameOriginal = "Customers";
+                c.ForeignKeyColumnNameOriginal = "CustomerID";
+                c.ForeignKeyTable = Customers;
+            }));
+            ForeignKeys.Rows.Add("FK_Orders_" + name, "dbo", "Orders", name, "dbo", "Customers", "CustomerID");
+        }
+
         private static Table NewTable(string name, string nameSpace, Language language)
         {
             return new Table { NameOriginal = name, OwnerOriginal = "dbo", NameSpace = nameSpace, Language = language };
