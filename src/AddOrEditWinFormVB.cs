@@ -188,6 +188,7 @@ namespace CodeGenAPI451
                                 {
                                     variableObjName += count.ToString();
                                     variableObjCollectionName += count.ToString();
+                                    count++;
                                 }
                                 // For a string display field, a placeholder object with a "Choose
                                 // One" caption goes in at index 0 of the lookup list, so the combo
@@ -213,7 +214,7 @@ namespace CodeGenAPI451
                                     }
                                     else
                                     {
-                                        header.AppendLine("            " + variableObjName + "." + col.ForeignKeyTable.FirstPrimaryKeyName + " = -String.Empty");
+                                        header.AppendLine("            " + variableObjName + "." + col.ForeignKeyTable.FirstPrimaryKeyName + " = Nothing");
                                     }
                                     header.AppendLine("            " + variableObjName + "." + col.ForeignKeyTable.DataTextField + " = \"Choose One\"");
                                     header.AppendLine("");
@@ -233,18 +234,17 @@ namespace CodeGenAPI451
                                 else
                                 {
                                     // For a non-string display field no "Choose One" item is
-                                    // inserted and the unsuffixed collection name is used. A
-                                    // repeated related table on this path therefore reuses the
-                                    // same variable name.
-                                    header.AppendLine("            Dim " + col.ForeignKeyTable.VariableObjCollectionName + " As " + col.ForeignKeyTable.Name + MyConstants.WordCollection + " = " + col.ForeignKeyTable.NameFullyQualifiedBusinessObject + ".Select" + col.ForeignKeyTable.Name + "DropDownListData()");
+                                    // inserted and the collection name carries the same suffix
+                                    // as on the string path.
+                                    header.AppendLine("            Dim " + variableObjCollectionName + " As " + col.ForeignKeyTable.Name + MyConstants.WordCollection + " = " + col.ForeignKeyTable.NameFullyQualifiedBusinessObject + ".Select" + col.ForeignKeyTable.Name + "DropDownListData()");
                                     header.AppendLine("");
-                                    header.AppendLine("            " + _addEditUserControlVariable + "." + col.WebControlID + ".DataSource = " + col.ForeignKeyTable.VariableObjCollectionName);
+                                    header.AppendLine("            " + _addEditUserControlVariable + "." + col.WebControlID + ".DataSource = " + variableObjCollectionName);
                                     header.AppendLine("            " + _addEditUserControlVariable + "." + col.WebControlID + ".ValueMember = \"" + col.ForeignKeyTable.FirstPrimaryKeyName + "\"");
                                     header.AppendLine("            " + _addEditUserControlVariable + "." + col.WebControlID + ".DisplayMember = \"" + col.ForeignKeyTable.DataTextField + "\"");
                                 }
 
-                                // The table is registered only on its first appearance, so count
-                                // goes up once per distinct related table, not once per column.
+                                // The table is registered only on its first appearance; count goes
+                                // up once per distinct related table and once per repeated column.
                                 // The trailing comma keeps one name from matching another name
                                 // that it merely begins.
                                 if (!fkFormClassNames.ToString().Contains(col.ForeignKeyTable.NameFullyQualifiedBusinessObject + ","))

@@ -67,5 +67,20 @@ namespace CodeGenAPI451.Tests
 
             Assert.Contains("objAddEditOrders.DdlCustomerID.Enabled = True", Schema.Read(path + MyConstants.DirectoryWinFormEdit + "FormOrders.vb"));
         }
+
+        [Fact]
+        public void EachColumnReferringToTheSameTableGetsItsOwnList()
+        {
+            Schema schema = new Schema();
+            schema.AddCustomerReference("BillToID");
+            schema.AddCustomerReference("ShipToID");
+            string path = Schema.NewFolder(MyConstants.DirectoryWinFormAdd);
+
+            new AddOrEditWinFormVB(schema.Orders, schema.Selected, path, "Form", "Shop", AddOrUpdateType.Add);
+
+            string code = Schema.Read(path + MyConstants.DirectoryWinFormAdd + "FormOrders.vb");
+            Assert.Contains("objAddEditOrders.DdlBillToID.DataSource = objCustomersCol1", code);
+            Assert.Contains("objAddEditOrders.DdlShipToID.DataSource = objCustomersCol2", code);
+        }
     }
 }
