@@ -80,9 +80,8 @@ namespace CodeGenAPI451
             _selectedTables = selectedTables;
             _referencedTables = referencedTables;
 
-            // MVC apps get an empty namespace, so every "_nameSpace + ..." string later in this
-            // class starts with a dot for them. Only the ASPNETMVC5 and WINFORMS branches leave
-            // _nameSpace out of the generated text.
+            // MVC apps get an empty namespace, and _nameSpaceDot is empty with it, so the
+            // generated Imports and Namespace lines start at DataLayer or BusinessObject.
             if (appType == ApplicationType.ASPNETMVC)
             {
                 _nameSpace = string.Empty;
@@ -148,8 +147,8 @@ namespace CodeGenAPI451
                 }
                 else
                 {
-                    sb.AppendLine("Imports " + _nameSpace + ".DataLayer");
-                    sb.AppendLine("Imports " + _nameSpace + ".BusinessObject");
+                    sb.AppendLine("Imports " + _nameSpaceDot + "DataLayer");
+                    sb.AppendLine("Imports " + _nameSpaceDot + "BusinessObject");
                 }
 
                 // ScriptIgnore, which is written on the related-table properties for 3.5
@@ -179,7 +178,7 @@ namespace CodeGenAPI451
                 }
                 else
                 {
-                    sb.AppendLine("Namespace " + _nameSpace + ".BusinessObject.Base");
+                    sb.AppendLine("Namespace " + _nameSpaceDot + "BusinessObject.Base");
                 }
 
                 sb.AppendLine("");
@@ -1078,8 +1077,8 @@ namespace CodeGenAPI451
                 sb.AppendLine("             totalRowCount = " + _table.Name + MyConstants.WordDataLayer + ".GetRecordCountBy" + column.Name + "(" + column.NameCamelStyle + ")");
             }
 
-            // The MVC5 API version delegates to the business object. The other API versions fall
-            // through to line 994 and return a collection variable that is never assigned.
+            // The MVC5 API version delegates to the business object. The other API versions
+            // declare the collection from the business object in the else branch.
             if (_appType == ApplicationType.ASPNETMVC5 && _businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
                 sb.AppendLine("             sortByExpression = GetSortExpression(sortByExpression)");
@@ -1089,6 +1088,11 @@ namespace CodeGenAPI451
             {
                 sb.AppendLine("             Dim ending As Integer = startRowIndex + rows");
                 sb.AppendLine("             sortByExpression = GetSortExpression(sortByExpression)");
+
+                if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
+                {
+                    sb.AppendLine("             Dim " + _table.VariableObjCollectionName + " As " + _table.Name + MyConstants.WordCollection + " = " + _businessObjectName + ".SelectSkipAndTakeBy" + column.Name + "(rows, startRowIndex, sortByExpression, " + column.NameCamelStyle + ")");
+                }
             }
 
             sb.AppendLine(returnStatement);
