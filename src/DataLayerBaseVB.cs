@@ -439,10 +439,9 @@ namespace CodeGenAPI451
                 }
                 else
                 {
-                    // The older application types call SelectShared with the script alone, which
-                    // does not match the three-argument signature written for stored procedure or
-                    // dynamic SQL output.
-                    sb.AppendLine("             Return SelectShared(dynamicSqlScript)");
+                    // The older application types pass the same three arguments as the other types,
+                    // matching the signature written for dynamic SQL output.
+                    sb.AppendLine("             Return SelectShared(dynamicSqlScript, String.Empty, Nothing)");
                 }// end if
 
             }
@@ -487,11 +486,11 @@ namespace CodeGenAPI451
 
                         if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
                         {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + column.ForeignKeyColumnNameCamelStyle + "\", " + column.ForeignKeyColumnNameCamelStyle + ")");
+                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + column.NameCamelStyle + "\", " + column.ForeignKeyColumnNameCamelStyle + ")");
                         }
                         else
                         {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript)");
+                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + column.NameCamelStyle + "\", " + column.ForeignKeyColumnNameCamelStyle + ")");
                         }// end if
                     }// end if stored procedures
 
@@ -1541,7 +1540,7 @@ namespace CodeGenAPI451
 
 
             // code before using
-            sbCodeBeforeUsing.AppendLine("              Dim " + _table.VariableObjName + " As " + _table.Name + " = Nothing");
+            sbCodeBeforeUsing.AppendLine("              Dim " + _table.VariableObjName + " As " + _table.Name + " = New " + _table.Name + "()");
             sbCodeBeforeUsing.AppendLine("              " + sourceCode);
             sbCodeBeforeUsing.AppendLine("");
 
@@ -2005,10 +2004,9 @@ namespace CodeGenAPI451
 
                         if (column.SystemType == "System.Xml.Linq.XElement")
                         {
-                            // A nullable XML column calls ToString on the Object local, which by
-                            // then may hold DBNull.Value, so an empty value is sent as the text of
-                            // DBNull rather than as a database null.
-                            sbParameters.AppendLine("                      command.Parameters.AddWithValue(\"@" + column.NameCamelStyle + "\", " + noneKeywordVariableName + ".ToString())");
+                            // A nullable XML column sends the Object local as is when it holds
+                            // DBNull.Value, and otherwise sends its string form.
+                            sbParameters.AppendLine("                      command.Parameters.AddWithValue(\"@" + column.NameCamelStyle + "\", If(" + noneKeywordVariableName + " Is System.DBNull.Value, " + noneKeywordVariableName + ", " + noneKeywordVariableName + ".ToString()))");
                         }
                         else
                         {
