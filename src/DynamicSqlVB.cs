@@ -413,7 +413,7 @@ namespace CodeGenAPI451
             sb.AppendLine("        ''' Selects " + _table.FirstPrimaryKeyName + " and " + _table.DataTextField + " columns for use with a DropDownList web control");
             sb.AppendLine("        ''' </summary>");
             sb.AppendLine("        Public Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As String");
-            sb.AppendLine("            Dim selectStatement As String = \"SELECT [" + _table.FirstPrimaryKeyName + "], [" + _table.DataTextField + "] FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] ORDER BY [" + _table.DataTextField + "] ASC \" ");
+            sb.AppendLine("            Dim selectStatement As String = \"SELECT [" + _table.FirstPrimaryKeyNameOriginal + "] AS [" + _table.FirstPrimaryKeyName + "], [" + _table.DataTextField + "] FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] ORDER BY [" + _table.DataTextField + "] ASC \" ");
             sb.AppendLine("            Dim sb As New StringBuilder() ");
             sb.AppendLine("");
             sb.AppendLine("            sb.Append(selectStatement)");
