@@ -145,9 +145,9 @@ namespace CodeGenAPI451
                         builder.AppendLine("            string dialogTitle = String.Empty;");
                         builder.AppendLine("");
                         builder.AppendLine("            if (!String.IsNullOrEmpty(errorDialogTitle))");
-                        builder.AppendLine("                dialogTitle = \", '\" + errorDialogTitle + \"'\";");
+                        builder.AppendLine("                dialogTitle = \", '\" + System.Web.HttpUtility.JavaScriptStringEncode(errorDialogTitle) + \"'\";");
                         builder.AppendLine("");
-                        builder.AppendLine("            ScriptManager.RegisterStartupScript(page, page.GetType(), \"err_msg\", \"ShowHtmlError('\" + errorMessage + \"'\" + dialogTitle + \");\", true);");
+                        builder.AppendLine("            ScriptManager.RegisterStartupScript(page, page.GetType(), \"err_msg\", \"ShowHtmlError('\" + System.Web.HttpUtility.JavaScriptStringEncode(errorMessage) + \"'\" + dialogTitle + \");\", true);");
                         builder.AppendLine("        }");
                         builder.AppendLine("");
                         builder.AppendLine("        public static int RoundToNearestTens(int number)");
@@ -360,10 +360,10 @@ namespace CodeGenAPI451
                         builder.AppendLine("            Dim dialogTitle As String = [String].Empty");
                         builder.AppendLine("");
                         builder.AppendLine("            If Not [String].IsNullOrEmpty(errorDialogTitle) Then");
-                        builder.AppendLine("                dialogTitle = \", '\" + errorDialogTitle + \"'\"");
+                        builder.AppendLine("                dialogTitle = \", '\" + System.Web.HttpUtility.JavaScriptStringEncode(errorDialogTitle) + \"'\"");
                         builder.AppendLine("            End If");
                         builder.AppendLine("");
-                        builder.AppendLine("            ScriptManager.RegisterStartupScript(page, page.[GetType](), \"err_msg\", \"ShowHtmlError('\" + errorMessage + \"'\" + dialogTitle + \");\", True)");
+                        builder.AppendLine("            ScriptManager.RegisterStartupScript(page, page.[GetType](), \"err_msg\", \"ShowHtmlError('\" + System.Web.HttpUtility.JavaScriptStringEncode(errorMessage) + \"'\" + dialogTitle + \");\", True)");
                         builder.AppendLine("        End Sub");
                         builder.AppendLine("");
                         builder.AppendLine("        Public Shared Function RoundToNearestTens(number As Integer) As Integer");
