@@ -470,7 +470,7 @@ namespace CodeGenAPI451
 
                             if (this._isOrganizeGeneratedWebForms)
                             {
-                                webFormNameRecordDetails = this._organizeWebForm.FolderForCheckedWebFormAddEdit + "/" + column.ForeignKeyTableName + MyConstants.WordWeb + MyConstants.WordDotAspx;
+                                webFormNameRecordDetails = this._organizeWebForm.FolderForCheckedWebFormRecordDetails + "/" + column.ForeignKeyTableName + MyConstants.WordWeb + MyConstants.WordDotAspx;
                             }
 
                             if (this._isUseFriendlyUrls)
