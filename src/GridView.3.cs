@@ -283,9 +283,9 @@ namespace CodeGenAPI451
                         sb.AppendLine("        private void FillGridView(string sortExpression)");
                         sb.AppendLine("        {");
                         // The offset here is zero-based. Page 3 with a page size of 10 gives 20,
-                        // and no SQL-version adjustment is applied.
+                        // and it is passed one-based to servers older than SQL 2012.
                         sb.AppendLine("            int startRowIndex = (Convert.ToInt32(LitCurrentPage.Text) - 1) * GridView1.PageSize;");
-                        sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, startRowIndex, sortExpression);");
+                        sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, " + startRowIndex + ", sortExpression);");
                         sb.AppendLine("            GridView1.DataBind();");
                         sb.AppendLine("        }"); // end FillGridView
                         sb.AppendLine("");

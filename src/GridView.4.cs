@@ -234,7 +234,7 @@ namespace CodeGenAPI451 {
                     // Pages are 1-based in LitCurrentPage, so page 3 with PageSize 10 starts at
                     // row index (3 - 1) * 10 = 20.
                     sb.AppendLine("            Dim startRowIndex As Integer = (Convert.ToInt32(LitCurrentPage.Text) - 1) * GridView1.PageSize");
-                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, startRowIndex, sortExpression)");
+                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, " + startRowIndexWithOneOffset + ", sortExpression)");
                     sb.AppendLine("            GridView1.DataBind()");
                     sb.AppendLine("        End Sub");
                     sb.AppendLine("");
