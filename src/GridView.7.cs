@@ -126,7 +126,7 @@ namespace CodeGenAPI451 {
                         } else {
                             // A single key is parsed straight from AlternateText, so the grid
                             // markup must put only that key value there.
-                            sb.AppendLine("            " + _table.Name + " " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText));");
+                            sb.AppendLine("            " + _table.Name + " " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + (_table.FirstPrimaryKeySystemTypeNative.ToLower() == "guid" ? "new Guid(ibtn.AlternateText)" : "Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText)") + ");");
                         }
 
                         sb.AppendLine("");
@@ -182,7 +182,7 @@ namespace CodeGenAPI451 {
                             }
                             sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language, true, false, false) + ")");
                         } else {
-                            sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText))");
+                            sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + (_table.FirstPrimaryKeySystemTypeNative.ToLower() == "guid" ? "New Guid(ibtn.AlternateText)" : "Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText)") + ")");
                         }
 
                         sb.AppendLine("");
@@ -525,9 +525,8 @@ namespace CodeGenAPI451 {
             sb.AppendLine("           // clear control values");
             foreach (Column pkColumn in _table.PrimaryKeyColumns) {
                 if (!pkColumn.IsBinaryOrSpatialDataType) {
-                    // A selected foreign-key table means the cell is a dropdown in the markup, yet
-                    // here Txt<Name>.Text is cleared. The control IDs must match what
-                    // AppendSearchOrInlineWebControls emits.
+                    // A foreign key is a text box in the markup, so Txt<Name>.Text is cleared.
+                    // The control IDs must match what AppendSearchOrInlineWebControls emits.
                     if (pkColumn.IsForeignKeyAndFKTableIsSelected) {
                         sb.AppendLine("           Txt" + pkColumn.Name + ".Text = String.Empty;");
                     } else {
