@@ -348,15 +348,14 @@ namespace CodeGenAPI451
 
         /// <summary>
         /// Emits a TryParse check only for numeric and date system types; strings, bits and other
-        /// types get no format check. The date test is case sensitive, unlike the lowercased
-        /// numeric tests.
+        /// types get no format check. The date test is lowercased, like the numeric tests.
         /// </summary>
         private void AppendSearchPrivateMethodsValidation(StringBuilder validation, Column column)
         {
             if (column.SystemType.ToLower().Contains("int") || column.SystemType.ToLower() == "decimal" ||
                 column.SystemType.ToLower() == "single" || column.SystemType.ToLower() == "long" ||
                 column.SystemType.ToLower() == "short" || column.SystemType.ToLower() == "double" ||
-                column.SystemType.Contains("date"))
+                column.SystemType.ToLower().Contains("date"))
             {
                 if (_language == Enum.Language.CSharp)
                 {
@@ -371,7 +370,7 @@ namespace CodeGenAPI451
                     validation.AppendLine("                    if (!is" + column.Name + "Valid)");
                     validation.AppendLine("                    {");
 
-                    if (column.SystemType.Contains("date"))
+                    if (column.SystemType.ToLower().Contains("date"))
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid date<br>\");");
                     else
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid number<br>\");");
@@ -389,7 +388,7 @@ namespace CodeGenAPI451
                     validation.AppendLine("");
                     validation.AppendLine("                    If Not is" + column.Name + "Valid Then");
 
-                    if (column.SystemType.Contains("date"))
+                    if (column.SystemType.ToLower().Contains("date"))
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid date<br>\")");
                     else
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid number<br>\")");

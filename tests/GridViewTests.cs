@@ -107,5 +107,16 @@ namespace CodeGenAPI451.Tests
             string page = Schema.Read(folder + "\\Orders" + MyConstants.WordWeb + ".aspx");
             Assert.Contains("Inherits=\"Shop.OrdersWeb\"", page);
         }
+
+        [Fact]
+        public void SearchPageAsksOlderServersForOneBasedRowsAndChecksDates()
+        {
+            foreach (Language language in new[] { Language.CSharp, Language.VB })
+            {
+                string code = Write(GridViewType.Search, language, ApplicationType.ASPNET45)[1];
+                Assert.Contains(".SelectSkipAndTake(GridView1.PageSize, startRowIndex + 1, sortExpression)", code);
+                Assert.Contains("sb.Append(\"- Order Date is an invalid date<br>\")", code);
+            }
+        }
     }
 }
