@@ -271,11 +271,11 @@ namespace CodeGenAPI451
 
                         ctr++;
 
-                        // Primary keys stay read-only in inline editing; every other column is
-                        // marked editable.
+                        // Unique (database-assigned) primary keys stay read-only in inline
+                        // editing; every other column is marked editable.
                         if (_viewType == MVCGridViewType.Inline)
                         {
-                            if (!c.IsPrimaryKey && !c.IsPrimaryKeyUnique)
+                            if (!c.IsPrimaryKeyUnique)
                                 editableProperties = ", editable: true";
                         }
                         else if (_viewType == MVCGridViewType.Search)

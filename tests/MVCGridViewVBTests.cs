@@ -43,5 +43,20 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("@Html.TextBoxFor(Function(model) model.OrdersModel.CustomerID, New With {.id = \"customerID\"})", notSelected.ToString());
             Assert.DoesNotContain("DropDownListFor", notSelected.ToString());
         }
+
+        [Fact]
+        public void InlineGridLetsTheUserTypeAKeyTheDatabaseDoesNotAssign()
+        {
+            Schema schema = new Schema();
+            schema.Customers.Columns[0].IsIdentity = false;
+            string path = Schema.NewFolder(MyConstants.DirectoryView + "Customers");
+            ViewNames viewNames = new ViewNames { ListInline = "ListInline" };
+
+            new MVCGridViewVB(MVCGridViewType.Inline, schema.Customers, schema.Selected, path, "Shop", viewNames, "ListInline", "smoothness");
+
+            string view = Schema.Read(path + MyConstants.DirectoryView + "Customers\\ListInline.vbhtml");
+            Assert.Contains("var customerID = $('#' + currentId + '_CustomerID').val();", view);
+            Assert.Contains("{ name: 'CustomerID', index: 'CustomerID', align: 'right', editable: true }", view);
+        }
     }
 }
