@@ -53,11 +53,10 @@ namespace CodeGenAPI451
 
                 sb.AppendLine("Imports System");
                 sb.AppendLine("Imports System.ComponentModel.DataAnnotations");
-                if (_appType == ApplicationType.ASPNET45)
+                if (_appType != ApplicationType.ASPNETMVC5)
                 {
                     // The Date and Integer attributes emitted for non-MVC5 types come from this
-                    // import, which is added only for ASPNET45. Other non-MVC5 types get those
-                    // attributes without the import.
+                    // import, which is added for every non-MVC5 type.
                     sb.AppendLine("Imports DataAnnotationsExtensions");
                 }
                 sb.AppendLine("Imports System.ComponentModel");
@@ -97,9 +96,8 @@ namespace CodeGenAPI451
 
             foreach (Column c in _table.Columns)
             {
-                // The keyword-safe name is used only for field declarations. WriteProperties reads
-                // and writes _NameCamelStyle unadjusted, so a column whose camel name is a keyword
-                // would produce mismatched identifiers.
+                // The keyword-safe name is used for field declarations. WriteProperties reads
+                // and writes the same adjusted name, so the identifiers match.
                 nameCamelStyle = Functions.GetNoneKeywordVariableName(c.NameCamelStyle, Language.CSharp);
                 systemType = c.SystemType;
                 // Reference types, the primary key and bit columns keep their plain type. Every
@@ -136,10 +134,11 @@ namespace CodeGenAPI451
         /// </summary>
         void WriteProperties(StringBuilder sb)
         {
-            string systemType;
+            string systemType, nameCamelStyle;
 
             foreach (Column c in _table.Columns)
             {
+                nameCamelStyle = Functions.GetNoneKeywordVariableName(c.NameCamelStyle, Language.CSharp);
                 // The property type is built from NullableChar, not the System.Nullable rule used
                 // for the fields. The two must produce compatible VB types or Get and Set won't
                 // compile.
@@ -234,7 +233,7 @@ namespace CodeGenAPI451
                         }
                         else if (c.SQLDataType == SQLType.floatnumber || c.SQLDataType == SQLType.real || c.SQLDataType == SQLType.decimalnumber)
                         {
-                            sb.AppendLine("         <RegularExpression(\"[-+]?[0-9]*\\.?[0-9]?[0-9]\", ErrorMessage:=\"{0} must be a valid decimal!\")> _");
+                            sb.AppendLine("         <RegularExpression(\"[-+]?[0-9]*\\.?[0-9]+\", ErrorMessage:=\"{0} must be a valid decimal!\")> _");
                         }
                     }
                     if (c.SQLDataType == SQLType.character || c.SQLDataType == SQLType.nchar || c.SQLDataType == SQLType.nvarchar || c.SQLDataType == SQLType.varchar)
@@ -249,10 +248,10 @@ namespace CodeGenAPI451
                 sb.AppendLine("         " + "<Display(Name:=\"" + c.NameWithSpaces + "\")> _");
                 sb.AppendLine("         Public Property " + c.Name + "() As " + systemType);
                 sb.AppendLine("             Get");
-                sb.AppendLine("                 Return _" + c.NameCamelStyle);
+                sb.AppendLine("                 Return _" + nameCamelStyle);
                 sb.AppendLine("             End Get");
                 sb.AppendLine("             Set(ByVal value As " + systemType + ")");
-                sb.AppendLine("                 _" + c.NameCamelStyle + " = value");
+                sb.AppendLine("                 _" + nameCamelStyle + " = value");
                 sb.AppendLine("             End Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
@@ -267,10 +266,10 @@ namespace CodeGenAPI451
                         sb.AppendLine("         " + "<Display(Name:=\"" + c.NameWithSpaces + " Total\")> _");
                         sb.AppendLine("         " + "Public Property " + c.Name + MyConstants.WordTotal + "() As " + c.SystemType);
                         sb.AppendLine("             Get");
-                        sb.AppendLine("                 Return _" + c.NameCamelStyle + MyConstants.WordTotal);
+                        sb.AppendLine("                 Return _" + nameCamelStyle + MyConstants.WordTotal);
                         sb.AppendLine("             End Get");
                         sb.AppendLine("             Set(ByVal value As " + c.SystemType + ")");
-                        sb.AppendLine("                 _" + c.NameCamelStyle + MyConstants.WordTotal + " = value");
+                        sb.AppendLine("                 _" + nameCamelStyle + MyConstants.WordTotal + " = value");
                         sb.AppendLine("             End Set");
                         sb.AppendLine("         End Property");
                         sb.AppendLine("");

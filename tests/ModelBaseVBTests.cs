@@ -33,5 +33,20 @@ namespace CodeGenAPI451.Tests
             Assert.Contains("Namespace Shop.Models.Base", code);
             Assert.Contains("<[Date](ErrorMessage:=\"{0} must be a valid date!\")> _", code);
         }
+
+        [Fact]
+        public void APropertyReadsTheFieldDeclaredForAKeywordName()
+        {
+            Schema schema = new Schema();
+            schema.Orders.Columns[3].NameOriginal = "Checked";
+            string path = Schema.NewFolder(MyConstants.DirectoryModelBase);
+
+            new ModelBaseVB(schema.Orders, path, "ShopWeb", "Shop");
+
+            string code = Schema.Read(path + MyConstants.DirectoryModelBase + "OrdersModelBase.vb");
+            Assert.Contains("Private _checkedValue As System.Nullable(Of Decimal)", code);
+            Assert.Contains("Return _checkedValue" + System.Environment.NewLine, code);
+            Assert.Contains("Return _checkedValueTotal", code);
+        }
     }
 }
