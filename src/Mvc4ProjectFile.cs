@@ -390,14 +390,37 @@ namespace CodeGenAPI451
                 else
                 {
                     // The VB branch references a different, shorter assembly set with fixed
-                    // versions and no HintPaths, and it adds project-wide namespace imports, which
-                    // C# has no equivalent for.
+                    // versions, and it adds project-wide namespace imports, which C# has no
+                    // equivalent for.
                     csprojectFile.AppendLine("    <ItemGroup>");
                     csprojectFile.AppendLine("        <Reference Include=\"System.ComponentModel.DataAnnotations\" />");
                     csprojectFile.AppendLine("        <Reference Include=\"System.Data.Entity\" />");
-                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Mvc, Version=3.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\" />");
-                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.WebPages, Version=1.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\" />");
-                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Helpers, Version=1.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\" />");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Mvc, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <Private>True</Private>");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.Mvc.4.0.20710.0\\lib\\net40\\System.Web.Mvc.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.WebPages, Version=2.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <Private>True</Private>");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.WebPages.2.0.20710.0\\lib\\net40\\System.Web.WebPages.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Helpers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <Private>True</Private>");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.WebPages.2.0.20710.0\\lib\\net40\\System.Web.Helpers.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Net.Http\">");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Net.Http.Formatting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.WebApi.Client.4.0.20710.0\\lib\\net40\\System.Net.Http.Formatting.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Http, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.WebApi.Core.4.0.20710.0\\lib\\net40\\System.Web.Http.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Http.WebHost, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35, processorArchitecture=MSIL\">");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.WebApi.WebHost.4.0.20710.0\\lib\\net40\\System.Web.Http.WebHost.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
+                    csprojectFile.AppendLine("        <Reference Include=\"System.Web.Optimization\">");
+                    csprojectFile.AppendLine("          <HintPath>..\\packages\\Microsoft.AspNet.Web.Optimization.1.0.0\\lib\\net40\\System.Web.Optimization.dll</HintPath>");
+                    csprojectFile.AppendLine("        </Reference>");
                     csprojectFile.AppendLine("        <Reference Include=\"System\" />");
                     csprojectFile.AppendLine("        <Reference Include=\"System.Data\" />");
                     csprojectFile.AppendLine("        <Reference Include=\"System.Drawing\" />");
