@@ -1,5 +1,4 @@
 using System;
-using Library = CodeGenAPI451;
 
 namespace CodeGenAPI451
 {
@@ -71,7 +70,7 @@ namespace CodeGenAPI451
                 // Non-nullable columns, and every bit column even when nullable, are assigned
                 // directly here. The loop below uses the opposite condition, so each column is
                 // emitted by at most one of the two loops.
-                if (column.IsNullable == false || column.SQLDataType == Library.SQLType.bit)
+                if (column.IsNullable == false || column.SQLDataType == SQLType.bit)
                 {
                     // Key columns are set above or come from the lookup. Identity, NEWID, GETDATE
                     // and computed columns get their values from the database, so no assignment is
@@ -104,7 +103,7 @@ namespace CodeGenAPI451
             {
                 // Nullable non-bit columns get a guard. An empty control becomes null instead of
                 // being passed to the conversion in the assignment.
-                if (column.IsNullable && column.SQLDataType != Library.SQLType.bit)
+                if (column.IsNullable && column.SQLDataType != SQLType.bit)
                 {
                     if (!column.IsIdentity && !column.IsComputed && !column.IsUniqueIdWithNewId && !column.IsDateWithGetDate)
                     {
@@ -245,7 +244,7 @@ namespace CodeGenAPI451
             {
                 // Same split as the C# version. Bit columns are always assigned directly, and the
                 // guarded loop below excludes them.
-                if (column.IsNullable == false || column.SQLDataType == Library.SQLType.bit)
+                if (column.IsNullable == false || column.SQLDataType == SQLType.bit)
                 {
                     if (!column.IsPrimaryKey && !column.IsIdentity && !column.IsUniqueIdWithNewId && !column.IsDateWithGetDate && !column.IsComputed)
                     {
@@ -269,7 +268,7 @@ namespace CodeGenAPI451
 
             foreach (var column in _table.Columns)
             {
-                if (column.IsNullable && column.SQLDataType != Library.SQLType.bit)
+                if (column.IsNullable && column.SQLDataType != SQLType.bit)
                 {
                     if (!column.IsIdentity && !column.IsComputed && !column.IsUniqueIdWithNewId && !column.IsDateWithGetDate)
                     {
@@ -406,7 +405,7 @@ namespace CodeGenAPI451
                 // Only decimal, money and smallmoney columns are totaled. The same three-type test
                 // is repeated in every totals method, so the fields, the sums and the footer cells
                 // stay in step.
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     if (column.IsNullable)
                     {
@@ -445,7 +444,7 @@ namespace CodeGenAPI451
 
             foreach (var column in _table.Columns)
             {
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     if (column.IsNullable)
                     {
@@ -491,13 +490,13 @@ namespace CodeGenAPI451
 
             foreach (var column in _table.Columns)
             {
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     // Money and smallmoney use currency format. Decimal uses two-place number
                     // format: 1234.5 shows as "1,234.50" under an en-US culture.
                     var format = "c";
 
-                    if (column.SQLDataType == Library.SQLType.decimalnumber)
+                    if (column.SQLDataType == SQLType.decimalnumber)
                         format = "n2";
 
                     if (_appType == ApplicationType.ASPNET45)
@@ -537,11 +536,11 @@ namespace CodeGenAPI451
 
             foreach (var column in _table.Columns)
             {
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     var format = "c";
 
-                    if (column.SQLDataType == Library.SQLType.decimalnumber)
+                    if (column.SQLDataType == SQLType.decimalnumber)
                         format = "n2";
 
                     if (_appType == ApplicationType.ASPNET45)
@@ -569,7 +568,7 @@ namespace CodeGenAPI451
         {
             foreach (var column in _table.Columns)
             {
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     sb.AppendLine("        private decimal " + MyConstants.WordUnderScoreTotal + column.Name + " = 0;");
                 }
@@ -582,7 +581,7 @@ namespace CodeGenAPI451
         {
             foreach (var column in _table.Columns)
             {
-                if (column.SQLDataType == Library.SQLType.decimalnumber || column.SQLDataType == Library.SQLType.money || column.SQLDataType == Library.SQLType.smallmoney)
+                if (column.SQLDataType == SQLType.decimalnumber || column.SQLDataType == SQLType.money || column.SQLDataType == SQLType.smallmoney)
                 {
                     sb.AppendLine("        Private " + MyConstants.WordUnderScoreTotal + column.Name + " As Decimal = 0");
                 }

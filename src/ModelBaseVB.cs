@@ -192,7 +192,7 @@ namespace CodeGenAPI451
                     {
                         // Integer-family columns get a type check only when they are neither a
                         // primary key nor a foreign key.
-                        if ((c.SQLDataType == SQLType.integer) || (int)c.SQLDataType == (int)SQLType.bigint || (c.SQLDataType == SQLType.smallint))
+                        if ((c.SQLDataType == SQLType.integer) || c.SQLDataType == SQLType.bigint || (c.SQLDataType == SQLType.smallint))
                         {
                             if (c.IsPrimaryKey == false && c.IsForeignKey == false)
                             {
@@ -206,7 +206,7 @@ namespace CodeGenAPI451
                                         sb.AppendLine("         <Range(GetType(Int32), \"" + int.MinValue + "\", \"" + int.MaxValue +
                                             "\", ErrorMessage:=\"{0} must be an integer!\")> _");
                                     }
-                                    else if ((int)c.SQLDataType == (int)SQLType.bigint)
+                                    else if (c.SQLDataType == SQLType.bigint)
                                     {
                                         sb.AppendLine("         <Range(GetType(Int64), \"" + long.MinValue + "\", \"" + long.MaxValue +
                                             "\", ErrorMessage:=\"{0} must be an integer!\")> _");
