@@ -523,118 +523,118 @@ namespace CodeGenAPI451
             using (StreamWriter sw = new StreamWriter(path))
             {
                 StringBuilder sb = new StringBuilder("");
-                // sb1 creates the controls, sb2 sets their properties, sb3 adds them to the form,
-                // and sb4 declares the fields. Designer files keep that order.
-                StringBuilder sb1 = new StringBuilder("");
-                StringBuilder sb2 = new StringBuilder("");
-                StringBuilder sb3 = new StringBuilder("");
-                StringBuilder sb4 = new StringBuilder("");
+                // The controls are created, their properties set, they are added to the form and
+                // their fields declared, in the order designer files keep.
+                StringBuilder sbMemberVariables = new StringBuilder("");
+                StringBuilder sbInitializeMembers = new StringBuilder("");
+                StringBuilder sbAddControlsToForm = new StringBuilder("");
+                StringBuilder sbFieldDeclarations = new StringBuilder("");
                 foreach (Column column in _table.Columns)
                 {
-                    sb1.AppendLine("            Me.Lbl" + column.Name + " = New System.Windows.Forms.Label()");
-                    sb4.AppendLine("        Friend WithEvents Lbl" + column.Name + " As System.Windows.Forms.Label");
+                    sbMemberVariables.AppendLine("            Me.Lbl" + column.Name + " = New System.Windows.Forms.Label()");
+                    sbFieldDeclarations.AppendLine("        Friend WithEvents Lbl" + column.Name + " As System.Windows.Forms.Label");
                     // Non-nullable columns get an extra red asterisk label beside their label, at
                     // x 126 on the same row.
                     if (!column.IsNullable)
                     {
-                        sb1.AppendLine("            Me.Lbl" + column.Name + "Asterisk = New System.Windows.Forms.Label()");    
-                        sb4.AppendLine("        Friend WithEvents Lbl" + column.Name + "Asterisk As System.Windows.Forms.Label");   
+                        sbMemberVariables.AppendLine("            Me.Lbl" + column.Name + "Asterisk = New System.Windows.Forms.Label()");    
+                        sbFieldDeclarations.AppendLine("        Friend WithEvents Lbl" + column.Name + "Asterisk As System.Windows.Forms.Label");   
                     }
                     switch (column.WinControlType)
                     {
                         case WinControlType.MaskedTextBoxNumeric:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.MaskedTextBox()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.MaskedTextBox");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.MaskedTextBox()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.MaskedTextBox");
                             break;
                         case WinControlType.MaskedTextBoxWithDecimal:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.MaskedTextBox()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.MaskedTextBox");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.MaskedTextBox()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.MaskedTextBox");
                             break;
                         case WinControlType.ComboBox:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.ComboBox()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.ComboBox");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.ComboBox()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.ComboBox");
                             break;
                         case WinControlType.DateTimePicker:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.DateTimePicker()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.DateTimePicker");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.DateTimePicker()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.DateTimePicker");
                             break;
                         case WinControlType.CheckBox:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.CheckBox()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.CheckBox");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.CheckBox()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.CheckBox");
                             break;
                         default:
-                            sb1.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.TextBox()");
-                            sb4.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.TextBox");
+                            sbMemberVariables.AppendLine("            Me." + column.WebControlID + " = New System.Windows.Forms.TextBox()");
+                            sbFieldDeclarations.AppendLine("        Friend WithEvents " + column.WebControlID + " As System.Windows.Forms.TextBox");
                             break;
                     }
                     //Lbl: setting names and labels
-                    sb2.AppendLine("            '");
-                    sb2.AppendLine("            'Lbl" + column.Name);
-                    sb2.AppendLine("            '");
-                    sb2.AppendLine("            Me.Lbl" + column.Name + ".AutoSize = True");
-                    sb2.AppendLine("            Me.Lbl" + column.Name + ".Location = New System.Drawing.Point(" + x + ", " + y1 + ")");
-                    sb2.AppendLine("            Me.Lbl" + column.Name + ".Name = \"Lbl" + column.Name + "\"");
-                    sb2.AppendLine("            Me.Lbl" + column.Name + ".TabIndex = " + tabIndex);
+                    sbInitializeMembers.AppendLine("            '");
+                    sbInitializeMembers.AppendLine("            'Lbl" + column.Name);
+                    sbInitializeMembers.AppendLine("            '");
+                    sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".AutoSize = True");
+                    sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".Location = New System.Drawing.Point(" + x + ", " + y1 + ")");
+                    sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".Name = \"Lbl" + column.Name + "\"");
+                    sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".TabIndex = " + tabIndex);
                     // Label text is cut to 18 characters plus a colon so it stays clear of the
                     // asterisk and the input at x 140.
                     if (column.NameWithSpaces.Length >  18)
                     {
-                        sb2.AppendLine("            Me.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces.Substring(0,18) + ":\"");     
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces.Substring(0,18) + ":\"");     
                     }
                     else
                     {
-                        sb2.AppendLine("            Me.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces + ":\"");    
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces + ":\"");    
                     }
                     if (!column.IsNullable)
                     {
                         //Lbl: setting names and labels for the asterisk
-                        sb2.AppendLine("            '");
-                        sb2.AppendLine("            'Lbl" + column.Name + "Asterisk");
-                        sb2.AppendLine("            '");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.AutoSize = True");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.ForeColor = System.Drawing.Color.Red");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Location = New System.Drawing.Point(126, " + y1 + ")");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Name = \"Lbl" + column.Name + "Asterisk\"");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Size = New System.Drawing.Size(11, 13)");
-                        sb2.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Text = \"*\"");   
+                        sbInitializeMembers.AppendLine("            '");
+                        sbInitializeMembers.AppendLine("            'Lbl" + column.Name + "Asterisk");
+                        sbInitializeMembers.AppendLine("            '");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.AutoSize = True");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.ForeColor = System.Drawing.Color.Red");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Location = New System.Drawing.Point(126, " + y1 + ")");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Name = \"Lbl" + column.Name + "Asterisk\"");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Size = New System.Drawing.Size(11, 13)");
+                        sbInitializeMembers.AppendLine("            Me.Lbl" + column.Name + "Asterisk.Text = \"*\"");   
                     }
                     // Labels take odd tab indexes and inputs even ones: the first column gets 1
                     // and 2, the second 3 and 4. Asterisk labels get none.
                     tabIndex ++;
-                    sb2.AppendLine("            '");
-                    sb2.AppendLine("            '" + column.WebControlID);
-                    sb2.AppendLine("            ' ");
-                    sb2.AppendLine("            Me." + column.WebControlID + ".Location = New System.Drawing.Point(" + y + ", " + y2 + ")");
-                    sb2.AppendLine("            Me." + column.WebControlID + ".Name = \"" + column.WebControlID + "\"");
-                    sb2.AppendLine("            Me." + column.WebControlID + ".TabIndex = " + tabIndex);
+                    sbInitializeMembers.AppendLine("            '");
+                    sbInitializeMembers.AppendLine("            '" + column.WebControlID);
+                    sbInitializeMembers.AppendLine("            ' ");
+                    sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Location = New System.Drawing.Point(" + y + ", " + y2 + ")");
+                    sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Name = \"" + column.WebControlID + "\"");
+                    sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".TabIndex = " + tabIndex);
                     if (column.WinControlType == WinControlType.MaskedTextBoxNumeric ||
                         column.WinControlType == WinControlType.MaskedTextBoxWithDecimal)
                     {
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Mask = \"" + column.WinMaskedTextBoxControlMask + "\"");
-                        sb2.AppendLine("            Me." + column.WebControlID + ".ValidatingType = " + column.WinMaskedTextBoxControlValidatingType);
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Mask = \"" + column.WinMaskedTextBoxControlMask + "\"");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".ValidatingType = " + column.WinMaskedTextBoxControlValidatingType);
                         // Right-to-left makes numbers fill from the right, like a numeric field.
-                        sb2.AppendLine("            Me." + column.WebControlID + ".RightToLeft = System.Windows.Forms.RightToLeft.Yes");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".RightToLeft = System.Windows.Forms.RightToLeft.Yes");
                     }
                     if (column.IsMultiLine)
                     {
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Multiline = True");
-                        sb2.AppendLine("            Me." + column.WebControlID + ".ScrollBars = System.Windows.Forms.ScrollBars.Vertical");
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 60)");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Multiline = True");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".ScrollBars = System.Windows.Forms.ScrollBars.Vertical");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 60)");
                     }
                     else if (column.WinControlType == WinControlType.ComboBox && column.IsForeignKey)
                     {
                         // A drop-down list blocks free typing, so a foreign key can only take a
                         // value from the list.
-                        sb2.AppendLine("            Me." + column.WebControlID + ".DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList");
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 21)");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList");
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 21)");
                     }
                     else
                     {
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 20)");  
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Size = New System.Drawing.Size(330, 20)");  
                     }
                     if (column.IsDateOrTimeField)
                     {
-                        sb2.AppendLine("            Me." + column.WebControlID + ".Format = System.Windows.Forms.DateTimePickerFormat.Short");   
+                        sbInitializeMembers.AppendLine("            Me." + column.WebControlID + ".Format = System.Windows.Forms.DateTimePickerFormat.Short");   
                     }
                     tabIndex ++;
                     // Rows are 28 pixels apart. A 60-pixel multiline box takes 68. With three
@@ -649,12 +649,12 @@ namespace CodeGenAPI451
                         y1 += 28;
                         y2 += 28;
                     }
-                    sb3.AppendLine("            Me.Controls.Add(Me.Lbl" + column.Name + ")");
+                    sbAddControlsToForm.AppendLine("            Me.Controls.Add(Me.Lbl" + column.Name + ")");
                     if (!column.IsNullable)
                     {
-                        sb3.AppendLine("            Me.Controls.Add(Me.Lbl" + column.Name + "Asterisk)");   
+                        sbAddControlsToForm.AppendLine("            Me.Controls.Add(Me.Lbl" + column.Name + "Asterisk)");   
                     }
-                    sb3.AppendLine("            Me.Controls.Add(Me." + column.WebControlID + ")");
+                    sbAddControlsToForm.AppendLine("            Me.Controls.Add(Me." + column.WebControlID + ")");
                 }
                 sb.AppendLine("Imports System");
                 sb.AppendLine("");
@@ -682,14 +682,14 @@ namespace CodeGenAPI451
                 sb.AppendLine("        'Do not modify it using the code editor.");
                 sb.AppendLine("        <System.Diagnostics.DebuggerStepThrough()> _");
                 sb.AppendLine("        Private Sub InitializeComponent()");
-                sb.Append(sb1.ToString());
+                sb.Append(sbMemberVariables.ToString());
                 sb.AppendLine("            Me.BtnCancel = New System.Windows.Forms.Button()");
                 sb.AppendLine("            Me.BtnSave = New System.Windows.Forms.Button()");
                 // SuspendLayout stops each property change from triggering a relayout while the
                 // controls are being set up. ResumeLayout and PerformLayout below apply all of it
                 // once.
                 sb.AppendLine("            Me.SuspendLayout()");
-                sb.Append(sb2.ToString());
+                sb.Append(sbInitializeMembers.ToString());
                 // Buttons go 10 pixels below the last row. In the three-column example that is y
                 // 107.
                 y2 += 10;
@@ -717,7 +717,7 @@ namespace CodeGenAPI451
                 sb.AppendLine("            '");
                 sb.AppendLine("            Me.AutoScaleDimensions = New System.Drawing.SizeF(6.0!, 13.0!)");
                 sb.AppendLine("            Me.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font");
-                sb.Append(sb3.ToString());
+                sb.Append(sbAddControlsToForm.ToString());
                 sb.AppendLine("            Me.Controls.Add(Me.BtnSave)");
                 sb.AppendLine("            Me.Controls.Add(Me.BtnCancel)");
                 sb.AppendLine("            Me.Name = \"" + _addEditUserControlName + "\"");
@@ -729,7 +729,7 @@ namespace CodeGenAPI451
                 sb.AppendLine("");
                 sb.AppendLine("        End Sub");
                 sb.AppendLine("");
-                sb.Append(sb4.ToString());
+                sb.Append(sbFieldDeclarations.ToString());
                 sb.AppendLine("        Public WithEvents BtnSave As System.Windows.Forms.Button");
                 sb.AppendLine("        Public WithEvents BtnCancel As System.Windows.Forms.Button");
                 sb.AppendLine("");

@@ -895,7 +895,7 @@ namespace CodeGenAPI451
             {
                 // WEB API 2.0
                 shared = string.Empty;
-                StringBuilder sb2 = new StringBuilder();
+                StringBuilder sbParamComments = new StringBuilder();
 
                 // Binary and spatial columns cannot serve as search filters, so they get no param
                 // doc. The comma list helpers are assumed to skip the same columns.
@@ -903,11 +903,11 @@ namespace CodeGenAPI451
                 {
                     if (!c.IsBinaryOrSpatialDataType)
                     {
-                        sb2.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
+                        sbParamComments.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
                     }
                 }
 
-                beginning.Append(sb2.ToString());
+                beginning.Append(sbParamComments.ToString());
                 beginning.AppendLine("         ''' <returns>Total number of records in the " + _table.Name + " table based on the search parameters</returns>");
                 beginning.AppendLine("         <HttpGet> _");
 
@@ -1124,17 +1124,17 @@ namespace CodeGenAPI451
                 returnType = "Object";
                 shared = string.Empty;
 
-                StringBuilder sb2 = new StringBuilder();
+                StringBuilder sbParamComments = new StringBuilder();
 
                 foreach (Column c in _table.Columns)
                 {
                     if (!c.IsBinaryOrSpatialDataType)
                     {
-                        sb2.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
+                        sbParamComments.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
                     }
                 }
 
-                beginning.Append(sb2.ToString());
+                beginning.Append(sbParamComments.ToString());
                 beginning.AppendLine("         ''' <param name=\"rows\">Number of rows to retrieve</param>");
                 beginning.AppendLine("         ''' <param name=\"startRowIndex\">Zero-based.  Row index where to start taking rows from</param>");
                 beginning.AppendLine("         ''' <param name=\"sortByExpression\">Field to sort and sort direction.  E.g. \"FieldName asc\" or \"FieldName desc\"</param>");
@@ -1437,17 +1437,17 @@ namespace CodeGenAPI451
                 returnType = "Object";
                 shared = string.Empty;
 
-                StringBuilder sb2 = new StringBuilder();
+                StringBuilder sbParamComments = new StringBuilder();
 
                 foreach (Column c in _table.Columns)
                 {
                     if (!c.IsBinaryOrSpatialDataType)
                     {
-                        sb2.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
+                        sbParamComments.AppendLine("         ''' <param name=\"" + c.NameCamelStyle + "\">" + c.Name + "</param>");
                     }
                 }
 
-                beginning.Append(sb2.ToString());
+                beginning.Append(sbParamComments.ToString());
                 beginning.AppendLine("         ''' <returns>Serialized " + _table.Name + " collection in json format</returns>");
                 beginning.AppendLine("         <HttpGet> _");
             }

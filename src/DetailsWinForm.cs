@@ -43,8 +43,8 @@ namespace CodeGenAPI451
             using (StreamWriter sw = new StreamWriter(fileName))
             {
                 StringBuilder sb = new StringBuilder();
-                StringBuilder sb1 = new StringBuilder(); // fields
-                StringBuilder sb2 = new StringBuilder(); // Constructor
+                StringBuilder sbFields = new StringBuilder(); // fields
+                StringBuilder sbConstructor = new StringBuilder(); // Constructor
                 StringBuilder sbPK = new StringBuilder(); // PrimaryKeys
                 StringBuilder sbFK = new StringBuilder(); // ForeignKeys
                 StringBuilder sbCB = new StringBuilder(); // CheckBoxes and regular fields
@@ -105,11 +105,11 @@ namespace CodeGenAPI451
                 // Fields
                 foreach (var column in _table.PrimaryKeyColumns)
                 {
-                    sb1.AppendLine("        private " + column.SystemType + " _" + column.NameCamelStyle + ";");
+                    sbFields.AppendLine("        private " + column.SystemType + " _" + column.NameCamelStyle + ";");
                     // The constructor assigns each field from a parameter named NameCamelStyle.
                     // The parameter list built by GetCommaDelimitedPrimaryKeysAndType must use the
                     // same names for the generated code to compile.
-                    sb2.AppendLine("            _" + column.NameCamelStyle + " = " + column.NameCamelStyle + ";");
+                    sbConstructor.AppendLine("            _" + column.NameCamelStyle + " = " + column.NameCamelStyle + ";");
                 }
 
                 // file header and using block
@@ -123,7 +123,7 @@ namespace CodeGenAPI451
                 // written to the .Designer.cs file.
                 sb.AppendLine("    public partial class " + _formName + " : Form");
                 sb.AppendLine("    {");
-                sb.AppendLine(sb1.ToString());
+                sb.AppendLine(sbFields.ToString());
                 sb.AppendLine("        public " + _formName + "()");
                 sb.AppendLine("        {");
                 sb.AppendLine("            InitializeComponent();");
@@ -132,8 +132,8 @@ namespace CodeGenAPI451
                 sb.AppendLine("        public " + _formName + "(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
                 sb.AppendLine("        {");
                 sb.AppendLine("            InitializeComponent();");
-                // Append, not AppendLine, because each line in sb2 already ends with a newline.
-                sb.Append(sb2.ToString());
+                // Append, not AppendLine, because each line in sbConstructor already ends with a newline.
+                sb.Append(sbConstructor.ToString());
                 sb.AppendLine("            FillForm();");
                 sb.AppendLine("        }");
 
@@ -185,14 +185,14 @@ namespace CodeGenAPI451
             using (StreamWriter sw = new StreamWriter(fileName))
             {
                 StringBuilder sb = new StringBuilder(); // The File
-                StringBuilder sb1 = new StringBuilder(); // this.Lbl...
-                StringBuilder sb2 = new StringBuilder(); // The Layout
-                StringBuilder sb3 = new StringBuilder(); // this.Controls.Add(this.Lbl...
-                StringBuilder sb4 = new StringBuilder(); // class Fields
+                StringBuilder sbMemberVariables = new StringBuilder(); // this.Lbl...
+                StringBuilder sbInitializeMembers = new StringBuilder(); // The Layout
+                StringBuilder sbAddControlsToForm = new StringBuilder(); // this.Controls.Add(this.Lbl...
+                StringBuilder sbPrivateDeclarations = new StringBuilder(); // class Fields
                 foreach (var column in _table.Columns)
                 {
-                    sb1.AppendLine("            this.Lbl" + column.Name + " = new System.Windows.Forms.Label();");
-                    sb4.AppendLine("        internal System.Windows.Forms.Label Lbl" + column.Name + ";");
+                    sbMemberVariables.AppendLine("            this.Lbl" + column.Name + " = new System.Windows.Forms.Label();");
+                    sbPrivateDeclarations.AppendLine("        internal System.Windows.Forms.Label Lbl" + column.Name + ";");
 
                     // Here Cbx or Txt is chosen from WinControlType, but FillForm chooses it from
                     // the bit data type. For each column the two must agree, or the generated form
@@ -200,57 +200,57 @@ namespace CodeGenAPI451
                     switch (column.WinControlType)
                     {
                         case WinControlType.CheckBox:
-                            sb1.AppendLine("            this.Cbx" + column.Name + " = new System.Windows.Forms.CheckBox();");
-                            sb4.AppendLine("        internal System.Windows.Forms.CheckBox Cbx" + column.Name + ";");
+                            sbMemberVariables.AppendLine("            this.Cbx" + column.Name + " = new System.Windows.Forms.CheckBox();");
+                            sbPrivateDeclarations.AppendLine("        internal System.Windows.Forms.CheckBox Cbx" + column.Name + ";");
                             break;
                         default:
-                            sb1.AppendLine("            this.Txt" + column.Name + " = new System.Windows.Forms.TextBox();");
-                            sb4.AppendLine("        internal System.Windows.Forms.TextBox Txt" + column.Name + ";");
+                            sbMemberVariables.AppendLine("            this.Txt" + column.Name + " = new System.Windows.Forms.TextBox();");
+                            sbPrivateDeclarations.AppendLine("        internal System.Windows.Forms.TextBox Txt" + column.Name + ";");
                             break;
                     }
 
-                    sb2.AppendLine("            //");
-                    sb2.AppendLine("            // Lbl" + column.Name);
-                    sb2.AppendLine("            //");
-                    sb2.AppendLine("            this.Lbl" + column.Name + ".AutoSize = true;");
-                    sb2.AppendLine("            this.Lbl" + column.Name + ".Location = new System.Drawing.Point(" + labelX + ", " + layoutY + ");");
-                    sb2.AppendLine("            this.Lbl" + column.Name + ".Name = \"Lbl" + column.Name + "\";");
+                    sbInitializeMembers.AppendLine("            //");
+                    sbInitializeMembers.AppendLine("            // Lbl" + column.Name);
+                    sbInitializeMembers.AppendLine("            //");
+                    sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".AutoSize = true;");
+                    sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".Location = new System.Drawing.Point(" + labelX + ", " + layoutY + ");");
+                    sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".Name = \"Lbl" + column.Name + "\";");
                     // Each label takes an odd tab index and its control the next even one (1 and
                     // 2, then 3 and 4). For n columns the Close button gets 2n + 1.
-                    sb2.AppendLine("            this.Lbl" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
+                    sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
                     // Labels are cut to 18 characters before the colon is added, so a 25-character
                     // name shows its first 18 characters followed by ":".
                     if (column.NameWithSpaces.Length > 18)
                     {
-                        sb2.AppendLine("            this.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces.Substring(0, 18) + ":\";");
+                        sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces.Substring(0, 18) + ":\";");
                     }
                     else
                     {
-                        sb2.AppendLine("            this.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces + ":\";");
+                        sbInitializeMembers.AppendLine("            this.Lbl" + column.Name + ".Text = \"" + column.NameWithSpaces + ":\";");
                     }
                     startTabIndex++;
 
                     switch (column.WinControlType)
                     {
                         case WinControlType.CheckBox:
-                            sb2.AppendLine("            //");
-                            sb2.AppendLine("            // Cbx" + column.Name);
-                            sb2.AppendLine("            // ");
-                            sb2.AppendLine("            this.Cbx" + column.Name + ".Location = new System.Drawing.Point(" + fieldX + ", " + btnCloseY + ");");
-                            sb2.AppendLine("            this.Cbx" + column.Name + ".Name = \"Cbx" + column.Name + "\";");
+                            sbInitializeMembers.AppendLine("            //");
+                            sbInitializeMembers.AppendLine("            // Cbx" + column.Name);
+                            sbInitializeMembers.AppendLine("            // ");
+                            sbInitializeMembers.AppendLine("            this.Cbx" + column.Name + ".Location = new System.Drawing.Point(" + fieldX + ", " + btnCloseY + ");");
+                            sbInitializeMembers.AppendLine("            this.Cbx" + column.Name + ".Name = \"Cbx" + column.Name + "\";");
                             // A disabled check box and a read-only text box keep the form
                             // view-only.
-                            sb2.AppendLine("            this.Cbx" + column.Name + ".Enabled = false;");
-                            sb2.AppendLine("            this.Cbx" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
+                            sbInitializeMembers.AppendLine("            this.Cbx" + column.Name + ".Enabled = false;");
+                            sbInitializeMembers.AppendLine("            this.Cbx" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
                             break;
                         default:
-                            sb2.AppendLine("            //");
-                            sb2.AppendLine("            // Txt" + column.Name);
-                            sb2.AppendLine("            // ");
-                            sb2.AppendLine("            this.Txt" + column.Name + ".Location = new System.Drawing.Point(" + fieldX + ", " + btnCloseY + ");");
-                            sb2.AppendLine("            this.Txt" + column.Name + ".Name = \"Txt" + column.Name + "\";");
-                            sb2.AppendLine("            this.Txt" + column.Name + ".ReadOnly = true;");
-                            sb2.AppendLine("            this.Txt" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
+                            sbInitializeMembers.AppendLine("            //");
+                            sbInitializeMembers.AppendLine("            // Txt" + column.Name);
+                            sbInitializeMembers.AppendLine("            // ");
+                            sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".Location = new System.Drawing.Point(" + fieldX + ", " + btnCloseY + ");");
+                            sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".Name = \"Txt" + column.Name + "\";");
+                            sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".ReadOnly = true;");
+                            sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".TabIndex = " + (startTabIndex) + ";");
                             
                             break;
                     }
@@ -259,13 +259,13 @@ namespace CodeGenAPI451
                     // gets no Size line and keeps its default.
                     if (column.IsMultiLine)
                     {
-                        sb2.AppendLine("            this.Txt" + column.Name + ".Multiline = true;");
-                        sb2.AppendLine("            this.Txt" + column.Name + ".ScrollBars = System.Windows.Forms.ScrollBars.Vertical;");
-                        sb2.AppendLine("            this.Txt" + column.Name + ".Size = new System.Drawing.Size(330, 60);");
+                        sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".Multiline = true;");
+                        sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".ScrollBars = System.Windows.Forms.ScrollBars.Vertical;");
+                        sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".Size = new System.Drawing.Size(330, 60);");
                     }
                     else if (column.WinControlType != WinControlType.CheckBox)
                     {
-                        sb2.AppendLine("            this.Txt" + column.Name + ".Size = new System.Drawing.Size(330, 20);");
+                        sbInitializeMembers.AppendLine("            this.Txt" + column.Name + ".Size = new System.Drawing.Size(330, 20);");
                     }
                     startTabIndex++;
 
@@ -283,14 +283,14 @@ namespace CodeGenAPI451
                         btnCloseY += 28;
                     }
 
-                    sb3.AppendLine("            this.Controls.Add(this.Lbl" + column.Name + ");");
+                    sbAddControlsToForm.AppendLine("            this.Controls.Add(this.Lbl" + column.Name + ");");
                     if (column.WinControlType == WinControlType.CheckBox)
                     {
-                        sb3.AppendLine("            this.Controls.Add(this.Cbx" + column.Name + ");");
+                        sbAddControlsToForm.AppendLine("            this.Controls.Add(this.Cbx" + column.Name + ");");
                     }
                     else
                     {
-                        sb3.AppendLine("            this.Controls.Add(this.Txt" + column.Name + ");");
+                        sbAddControlsToForm.AppendLine("            this.Controls.Add(this.Txt" + column.Name + ");");
                     }
                 }
 
@@ -325,7 +325,7 @@ namespace CodeGenAPI451
                 sb.AppendLine("        private void InitializeComponent()");
                 sb.AppendLine("        {");
                 // Text Boxes
-                sb.Append(sb1.ToString());
+                sb.Append(sbMemberVariables.ToString());
 
                 // The Close button is created after all column controls, matching its last tab
                 // index.
@@ -333,7 +333,7 @@ namespace CodeGenAPI451
     
                 sb.AppendLine("            this.SuspendLayout();");
                 // TextBox Layout
-                sb.Append(sb2.ToString());
+                sb.Append(sbInitializeMembers.ToString());
                 // This adds a 10 px gap between the last row and the Close button.
                 btnCloseY += 10;
                 // Common Buttons
@@ -355,7 +355,7 @@ namespace CodeGenAPI451
                 sb.AppendLine("            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);");
                 sb.AppendLine("            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;");
                 // Add controls
-                sb.Append(sb3.ToString());
+                sb.Append(sbAddControlsToForm.ToString());
 
                 sb.AppendLine("            this.Controls.Add(this.BtnClose);");
                 sb.AppendLine("            this.Name = \"" + _formName + "\";");
@@ -370,7 +370,7 @@ namespace CodeGenAPI451
                 sb.AppendLine("");
                 sb.AppendLine("        #endregion");
                 sb.AppendLine("");
-                sb.Append(sb4.ToString());
+                sb.Append(sbPrivateDeclarations.ToString());
                 sb.AppendLine("        public System.Windows.Forms.Button BtnClose;");
                 sb.AppendLine("    }");
                 sb.AppendLine("}");

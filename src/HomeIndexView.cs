@@ -184,90 +184,90 @@ namespace CodeGenAPI451
         {
             // There is one buffer per view type so that entries group under their heading. The
             // page order is fixed by the appends at the end, not by the table loop.
-            StringBuilder temp1 = new StringBuilder();
-            StringBuilder temp2 = new StringBuilder();
-            StringBuilder temp3 = new StringBuilder();
-            StringBuilder temp4 = new StringBuilder();
-            StringBuilder temp5 = new StringBuilder();
-            StringBuilder temp6 = new StringBuilder();
-            StringBuilder temp7 = new StringBuilder();
-            StringBuilder temp8 = new StringBuilder();
-            StringBuilder temp9 = new StringBuilder();
-            StringBuilder temp10 = new StringBuilder();
-            StringBuilder temp11 = new StringBuilder();
-            StringBuilder temp12 = new StringBuilder();
-            StringBuilder temp13 = new StringBuilder();
-            StringBuilder temp14 = new StringBuilder();
-            StringBuilder temp15 = new StringBuilder();
-            StringBuilder temp16 = new StringBuilder();
+            StringBuilder sbListCrudRedirect = new StringBuilder();
+            StringBuilder sbAddRecord = new StringBuilder();
+            StringBuilder sbUpdateRecord = new StringBuilder();
+            StringBuilder sbRecordDetails = new StringBuilder();
+            StringBuilder sbListReadOnly = new StringBuilder();
+            StringBuilder sbListCrud = new StringBuilder();
+            StringBuilder sbListGroupedBy = new StringBuilder();
+            StringBuilder sbListTotals = new StringBuilder();
+            StringBuilder sbListTotalsGroupedBy = new StringBuilder();
+            StringBuilder sbListSearch = new StringBuilder();
+            StringBuilder sbListScrollLoad = new StringBuilder();
+            StringBuilder sbListInline = new StringBuilder();
+            StringBuilder sbListForeach = new StringBuilder();
+            StringBuilder sbListMasterDetailGrid = new StringBuilder();
+            StringBuilder sbListMasterDetailSubGrid = new StringBuilder();
+            StringBuilder sbUnbound = new StringBuilder();
             
             // Each checked view type gets its heading before any table is visited, so the heading
             // always opens its buffer. The heading still appears when no table adds an entry, for
             // example in the Demo edition or when every table is key-only.
             if (_isCheckedView.ListCrudRedirect)
             {
-                temp1.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH ADD, EDIT REDIRECT, & DELETE VIEWS</div>");
+                sbListCrudRedirect.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH ADD, EDIT REDIRECT, & DELETE VIEWS</div>");
             }
             if (_isCheckedView.AddRecord)
             {
-                temp2.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">ADD NEW RECORD VIEWS</div>");
+                sbAddRecord.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">ADD NEW RECORD VIEWS</div>");
             }
             if (_isCheckedView.UpdateRecord)
             {
-                temp3.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">UPDATE RECORD VIEWS</div>");
+                sbUpdateRecord.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">UPDATE RECORD VIEWS</div>");
             }
             if (_isCheckedView.RecordDetails)
             {
-                temp4.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">RECORD DETAILS (READ-ONLY) VIEWS</div>");
+                sbRecordDetails.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">RECORD DETAILS (READ-ONLY) VIEWS</div>");
             }
             if (_isCheckedView.ListReadOnly)
             {
-                temp5.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST (READ-ONLY) VIEWS</div>");
+                sbListReadOnly.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST (READ-ONLY) VIEWS</div>");
             }
             if (_isCheckedView.ListCrud)
             {
-                temp6.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH ADD, EDIT, & DELETE (SAME PAGE) VIEWS</div>");
+                sbListCrud.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH ADD, EDIT, & DELETE (SAME PAGE) VIEWS</div>");
             }
             if (_isCheckedView.ListGroupedBy)
             {
-                temp7.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH GROUPING VIEWS</div>");
+                sbListGroupedBy.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH GROUPING VIEWS</div>");
             }
             if (_isCheckedView.ListTotals)
             {
-                temp8.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH TOTALS VIEWS</div>");
+                sbListTotals.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH TOTALS VIEWS</div>");
             }
             if (_isCheckedView.ListTotalsGroupedBy)
             {
-                temp9.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH TOTALS AND GROUPING VIEWS</div>");
+                sbListTotalsGroupedBy.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH TOTALS AND GROUPING VIEWS</div>");
             }
             if (_isCheckedView.ListSearch)
             {
-                temp10.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH SEARCH VIEWS</div>");
+                sbListSearch.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH SEARCH VIEWS</div>");
             }
             if (_isCheckedView.ListScrollLoad)
             {
-                temp11.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST SCROLL-LOAD DATA VIEWS</div>");
+                sbListScrollLoad.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST SCROLL-LOAD DATA VIEWS</div>");
             }
             if (_isCheckedView.ListInline)
             {
-                temp12.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH INLINE ADD & EDIT</div>");
+                sbListInline.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH INLINE ADD & EDIT</div>");
             }
             
             if (_isCheckedView.ListForeach)
             {
-                temp13.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MANUAL FOREACH</div>");
+                sbListForeach.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MANUAL FOREACH</div>");
             }
             if (_isCheckedView.ListMasterDetailGrid)
             {
-                temp14.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MASTER DETAIL GRID</div>");
+                sbListMasterDetailGrid.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MASTER DETAIL GRID</div>");
             }
             if (_isCheckedView.ListMasterDetailSubGrid)
             {
-                temp15.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MASTER DETAIL SUB GRID</div>");
+                sbListMasterDetailSubGrid.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">LIST WITH MASTER DETAIL SUB GRID</div>");
             }
             if (_isCheckedView.Unbound)
             {
-                temp16.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">UNBOUND VIEWS</div>");
+                sbUnbound.AppendLine("            <div style=\"font-weight: bolder; color: navy; padding: 24px 0px 12px 0px;\">UNBOUND VIEWS</div>");
             }
             // Each table is visited once, so a name that appears twice in the selection is listed
             // twice. A null selection throws when the loop starts. An empty selection leaves only
@@ -281,56 +281,56 @@ namespace CodeGenAPI451
                 {
                     if (_isCheckedView.ListCrudRedirect)
                     {                        
-                        temp1.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListCrudRedirect + "\">" + table.Name + "/" + _viewNames.ListCrudRedirect + "</a><br/>");
+                        sbListCrudRedirect.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListCrudRedirect + "\">" + table.Name + "/" + _viewNames.ListCrudRedirect + "</a><br/>");
                     }
                     if (_isCheckedView.AddRecord)
                     {                        
-                        temp2.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.AddRecord + "\">" + table.Name + "/" + _viewNames.AddRecord + "</a><br/>");
+                        sbAddRecord.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.AddRecord + "\">" + table.Name + "/" + _viewNames.AddRecord + "</a><br/>");
                     }
                     if (_isCheckedView.UpdateRecord)
                     {
                         // Update and details views are written as plain folder paths with
                         // backslashes, not as links.
-                        temp3.AppendLine("            Views\\" + table.Name + "\\" + _viewNames.UpdateRecord + "<br/>");
+                        sbUpdateRecord.AppendLine("            Views\\" + table.Name + "\\" + _viewNames.UpdateRecord + "<br/>");
                     }
                     if (_isCheckedView.RecordDetails)
                     {
-                        temp4.AppendLine("            Views\\" + table.Name + "\\" + _viewNames.RecordDetails + "<br/>");
+                        sbRecordDetails.AppendLine("            Views\\" + table.Name + "\\" + _viewNames.RecordDetails + "<br/>");
                     }
                     if (_isCheckedView.ListReadOnly)
                     {
-                        temp5.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListReadOnly + "\">" + table.Name + "/" + _viewNames.ListReadOnly + "</a><br/>");
+                        sbListReadOnly.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListReadOnly + "\">" + table.Name + "/" + _viewNames.ListReadOnly + "</a><br/>");
                     }
                     if (_isCheckedView.ListCrud)
                     {
-                        temp6.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListCrud + "\">" + table.Name + "/" + _viewNames.ListCrud + "</a><br/>");
+                        sbListCrud.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListCrud + "\">" + table.Name + "/" + _viewNames.ListCrud + "</a><br/>");
                     }
                     
                     // Totals views are listed only for tables that have a money or decimal field.
                     // The heading is shown even when no table qualifies.
                     if (_isCheckedView.ListTotals && table.IsContainsMoneyOrDecimalField)
                     {
-                        temp8.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListTotals + "\">" + table.Name + "/" + _viewNames.ListTotals + "</a><br/>");
+                        sbListTotals.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListTotals + "\">" + table.Name + "/" + _viewNames.ListTotals + "</a><br/>");
                     }
                     if (_isCheckedView.ListSearch)
                     {
-                        temp10.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListSearch + "\">" + table.Name + "/" + _viewNames.ListSearch + "</a><br/>");
+                        sbListSearch.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListSearch + "\">" + table.Name + "/" + _viewNames.ListSearch + "</a><br/>");
                     }
                     if (_isCheckedView.ListScrollLoad)
                     {
-                        temp11.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListScrollLoad + "\">" + table.Name + "/" + _viewNames.ListScrollLoad + "</a><br/>");
+                        sbListScrollLoad.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListScrollLoad + "\">" + table.Name + "/" + _viewNames.ListScrollLoad + "</a><br/>");
                     }
                     if (_isCheckedView.ListInline)
                     {
-                        temp12.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListInline + "\">" + table.Name + "/" + _viewNames.ListInline + "</a><br/>");
+                        sbListInline.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListInline + "\">" + table.Name + "/" + _viewNames.ListInline + "</a><br/>");
                     }
                     if (_isCheckedView.ListForeach)
                     {
-                        temp13.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListForeach + "\">" + table.Name + "/" + _viewNames.ListForeach + "</a><br/>");
+                        sbListForeach.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListForeach + "\">" + table.Name + "/" + _viewNames.ListForeach + "</a><br/>");
                     }
                     if (_isCheckedView.Unbound)
                     {
-                        temp16.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.Unbound + "\">" + table.Name + "/" + _viewNames.Unbound + "</a><br/>");
+                        sbUnbound.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.Unbound + "\">" + table.Name + "/" + _viewNames.Unbound + "</a><br/>");
                     }
 
                     // One entry is written per foreign key column that qualifies, so a table with
@@ -344,58 +344,58 @@ namespace CodeGenAPI451
                         {
                             if (_isCheckedView.ListGroupedBy)
                             {
-                                temp7.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListGroupedBy + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListGroupedBy + columnFk.Name + "</a><br/>");
+                                sbListGroupedBy.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListGroupedBy + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListGroupedBy + columnFk.Name + "</a><br/>");
                             }
                             if (_isCheckedView.ListTotalsGroupedBy && table.IsContainsMoneyOrDecimalField)
                             {
-                                temp9.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListTotalsGroupedBy + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListTotalsGroupedBy + columnFk.Name + "</a><br/>");
+                                sbListTotalsGroupedBy.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListTotalsGroupedBy + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListTotalsGroupedBy + columnFk.Name + "</a><br/>");
                             }
                             if (_isCheckedView.ListMasterDetailGrid)
                             {
-                                temp14.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListMasterDetailGrid + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListMasterDetailGrid + columnFk.Name + "</a><br/>");
+                                sbListMasterDetailGrid.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListMasterDetailGrid + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListMasterDetailGrid + columnFk.Name + "</a><br/>");
                             }
                             if (_isCheckedView.ListMasterDetailSubGrid)
                             {
-                                temp15.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListMasterDetailSubGrid + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListMasterDetailSubGrid + columnFk.Name + "</a><br/>");
+                                sbListMasterDetailSubGrid.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListMasterDetailSubGrid + columnFk.Name + "\">" + table.Name + "/" + _viewNames.ListMasterDetailSubGrid + columnFk.Name + "</a><br/>");
                             }
                         }
                     }
                 }
                 // When generating from database views, each table that is not key-only gets only a
-                // read-only list link. The link goes into temp5 whether or not ListReadOnly was
-                // checked.
+                // read-only list link. The link goes into sbListReadOnly whether or not ListReadOnly
+                // was checked.
                 if (_generateFrom == DatabaseObjectToGenerateFrom.Views && table.IsContainsPrimaryAndForeignKeyColumnsOnly == false && _appVersion != ApplicationVersion.Demo)
                 {
-                    temp5.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListReadOnly + "\">" + table.Name + "/" + _viewNames.ListReadOnly + "</a><br/>");
+                    sbListReadOnly.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.ListReadOnly + "\">" + table.Name + "/" + _viewNames.ListReadOnly + "</a><br/>");
                 }
 
                 // In the Demo edition this is the only entry added for a table, in both Tables and
                 // Views modes. It is added whether or not the Unbound view was checked.
                 if (_appVersion == ApplicationVersion.Demo && table.IsContainsPrimaryAndForeignKeyColumnsOnly == false)
                 {
-                    temp16.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.Unbound + "\">" + table.Name + "/" + _viewNames.Unbound + "</a><br/>");
+                    sbUnbound.AppendLine("            <a href=\"/" + table.Name + "/" + _viewNames.Unbound + "\">" + table.Name + "/" + _viewNames.Unbound + "</a><br/>");
                 }
             }
 
             // Buffers that received nothing are empty and add nothing. Reordering these appends
             // reorders the sections on the page.
             views.AppendLine("            <div style=\"color: White; background-color: #507CD1; font-weight: bold; font-size: 12px; padding: 8px;\">VIEWS - <i>Views Folder</i></div>");
-            views.Append(temp1);
-            views.Append(temp2);
-            views.Append(temp3);
-            views.Append(temp4);
-            views.Append(temp5);
-            views.Append(temp6);
-            views.Append(temp7);
-            views.Append(temp8);
-            views.Append(temp9);
-            views.Append(temp10);
-            views.Append(temp11);
-            views.Append(temp12);
-            views.Append(temp13);
-            views.Append(temp14);
-            views.Append(temp15);
-            views.Append(temp16);
+            views.Append(sbListCrudRedirect);
+            views.Append(sbAddRecord);
+            views.Append(sbUpdateRecord);
+            views.Append(sbRecordDetails);
+            views.Append(sbListReadOnly);
+            views.Append(sbListCrud);
+            views.Append(sbListGroupedBy);
+            views.Append(sbListTotals);
+            views.Append(sbListTotalsGroupedBy);
+            views.Append(sbListSearch);
+            views.Append(sbListScrollLoad);
+            views.Append(sbListInline);
+            views.Append(sbListForeach);
+            views.Append(sbListMasterDetailGrid);
+            views.Append(sbListMasterDetailSubGrid);
+            views.Append(sbUnbound);
         }//end of method
 
         /// <summary>
