@@ -137,8 +137,8 @@ namespace CodeGenAPI451
                 sb.AppendLine("Imports System.Data");
 
                 // MVC5 and WinForms projects take their imports from _websiteName instead of
-                // _nameSpace, and they are the only ones that import the Models namespace. Line
-                // 178 depends on that import for the Inherits clause.
+                // _nameSpace, and they are the only ones that import the Models namespace. The
+                // MVC5 Inherits clause below depends on that import.
                 if (_appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
                 {
                     sb.AppendLine("Imports " + _websiteName + ".DataLayer");
@@ -1035,7 +1035,7 @@ namespace CodeGenAPI451
             string andReturnsRows = "and returns the rows (# of records) ";
             var outTotalRowCount = "<Out()> ByRef totalRowCount As Integer, ";
             // The DataLayer receives an exclusive end index, computed as startRowIndex + rows
-            // (line 994). For example, start 20 with rows 10 gives ending 30.
+            // below. For example, start 20 with rows 10 gives ending 30.
             var returnStatement = "             Return " + _table.Name + MyConstants.WordDataLayer + ".SelectSkipAndTakeBy" + column.Name + "(sortByExpression, startRowIndex, ending, " + column.NameCamelStyle + ")";
 
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)

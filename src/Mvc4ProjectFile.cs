@@ -62,7 +62,7 @@ namespace CodeGenAPI451
             this._fileExtension = fileExtension;
             this._isUseWebApi = isUseWebApi;
             // Any language other than VB gets the default project type GUID. It is the last of the
-            // three project type GUIDs written at line 147.
+            // three project type GUIDs written in ProjectTypeGuids.
             if (language == Language.VB)
             {
                 this._solutionProjectGuid = MyConstants.SolutionProjectGuidVB;
@@ -1325,7 +1325,7 @@ namespace CodeGenAPI451
                 csprojectFile.AppendLine("      </FlavorProperties>");
                 csprojectFile.AppendLine("    </VisualStudio>");
                 csprojectFile.AppendLine("  </ProjectExtensions>");
-                // This XML comment spans several appended lines and ends only at line 1220.
+                // This XML comment spans several appended lines and ends only at its "-->" line.
                 // Removing that closing marker would comment out the closing Project tag.
                 csprojectFile.AppendLine("  <!-- To modify your build process, add your task inside one of the targets below and uncomment it. ");
                 csprojectFile.AppendLine("       Other similar extension points exist, see Microsoft.Common.targets.");
