@@ -320,9 +320,8 @@ namespace CodeGenAPI451
                 }
             }
 
-            // The counter is reset to -1, so non-key columns are numbered from 0 again, separately
-            // from the key pass.
-            column_pk_fk_count = -1;
+            // The counter goes on from the key pass: the editable key columns come first in the
+            // grid, so the non-key columns follow them in e.NewValues.
             foreach (Column column in _table.Columns)
             {
                 // Every non-key column is passed to both helpers, and each helper then decides for
@@ -380,7 +379,6 @@ namespace CodeGenAPI451
                 }
             }
 
-            column_pk_fk_count = -1;
             foreach (Column column in _table.Columns)
             {
                 if (!column.IsPrimaryKey)

@@ -79,6 +79,24 @@ namespace CodeGenAPI451.Tests
         }
 
         [Fact]
+        public void InlineUpdateReadsTheColumnsAfterTheKeysOfACompositeKey()
+        {
+            // the key columns are edited in the grid too, so e.NewValues holds them first
+            Schema schema = new Schema(Language.CSharp);
+            schema.Customers.Columns[0].IsIdentity = false;
+            schema.Customers.Columns[1].IsPrimaryKey = true;
+            schema.Customers.Columns[2].IsNullable = false;
+            string folder = Schema.NewFolder().TrimEnd('\\');
+
+            new GridView(GridViewType.Inline, GridViewStyle.Classic, schema.Customers, schema.Selected, schema.ForeignKeys, ".cs", "Shop", Language.CSharp, "C#",
+                         folder, false, AddEditTests.Prefixes(), ApplicationVersion.Professional, false, ApplicationType.ASPNET45);
+
+            string code = File.ReadAllText(Directory.GetFiles(folder.Replace('\\', '/'), "*.aspx.cs")[0]);
+            Assert.Contains("string companyNameValue = (string)e.NewValues[1];", code);
+            Assert.Contains("string cityValue = (string)e.NewValues[2];", code);
+        }
+
+        [Fact]
         public void SearchRowHoldsTheForeignKeyBoxItsCodeBehindReads()
         {
             string[] files = Write(GridViewType.Search, Language.CSharp, ApplicationType.ASPNET45);
