@@ -1432,6 +1432,8 @@ namespace CodeGenAPI451
                         tempFkTable += i.ToString();
                     }
 
+                    sbFkTables.Append(col.ForeignKeyTable.Name + ",");
+
                     if (_table.Name == col.ForeignKeyTable.Name)
                     {
                         tempFkTable += col.Name;
@@ -1530,6 +1532,8 @@ namespace CodeGenAPI451
                         i++;
                         tempFkTable += i.ToString();
                     }
+
+                    sbFkTables.Append(col.ForeignKeyTable.Name + ",");
 
                     // does the fk table name match the current table name?
                     // example: tblRoles.ParentRoleID
@@ -1644,7 +1648,10 @@ namespace CodeGenAPI451
         private void WriteGetFilteredData(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        Private Function GetFilteredData(sidx As String, sord As String, filters As String, <Out()> ByRef totalRecords As Integer, rows As Integer, startRowIndex As Integer, sortExpression As String) As " + _table.Name + MyConstants.WordCollection + "");
+            // MVC5 pages through the database; the other application types page the whole
+            // filtered collection in GridData, so they take only the filters
+            bool isMvc5 = _appType == ApplicationType.ASPNETMVC5;
+            sb.AppendLine("        Private Function GetFilteredData(sidx As String, sord As String, filters As String" + (isMvc5 ? ", <Out()> ByRef totalRecords As Integer, rows As Integer, startRowIndex As Integer, sortExpression As String" : "") + ") As " + _table.Name + MyConstants.WordCollection + "");
             sb.AppendLine("            If Not [String].IsNullOrEmpty(filters) Then");
             sb.AppendLine("                If (filters.Contains(\"field\") AndAlso  filters.Contains(\"op\") AndAlso  filters.Contains(\"data\")) Then");
 
@@ -1720,13 +1727,30 @@ namespace CodeGenAPI451
             sb.AppendLine("                        ctr += 1");
             sb.AppendLine("                    Next");
             sb.AppendLine("");
-            sb.AppendLine("                    totalRecords = " + _businessObjectName + ".GetRecordCountDynamicWhere(" + Functions.RemoveLastComma(sbDeclare.ToString()) + ")");
-            sb.AppendLine("                    Return " + _businessObjectName + ".SelectSkipAndTakeDynamicWhere(" + sbDeclare.ToString() + "rows, startRowIndex, sortExpression)");
+            if (isMvc5)
+            {
+                sb.AppendLine("                    totalRecords = " + _businessObjectName + ".GetRecordCountDynamicWhere(" + Functions.RemoveLastComma(sbDeclare.ToString()) + ")");
+                sb.AppendLine("                    Return " + _businessObjectName + ".SelectSkipAndTakeDynamicWhere(" + sbDeclare.ToString() + "rows, startRowIndex, sortExpression)");
+            }
+            else
+            {
+                sb.AppendLine("                    Return " + _businessObjectName + ".SelectAllDynamicWhere(" + sbDeclare.ToString() + "sidx + \" \" + sord)");
+            }
+
             sb.AppendLine("                End If");
             sb.AppendLine("            End If");
             sb.AppendLine("");
-            sb.AppendLine("            totalRecords = " + _businessObjectName + ".GetRecordCount()");
-            sb.AppendLine("            Return " + _businessObjectName + ".SelectSkipAndTake(rows, startRowIndex, sortExpression)");
+
+            if (isMvc5)
+            {
+                sb.AppendLine("            totalRecords = " + _businessObjectName + ".GetRecordCount()");
+                sb.AppendLine("            Return " + _businessObjectName + ".SelectSkipAndTake(rows, startRowIndex, sortExpression)");
+            }
+            else
+            {
+                sb.AppendLine("            Return " + _businessObjectName + ".SelectAll(sidx + \" \" + sord)");
+            }
+
             sb.AppendLine("        End Function");
         }
 
@@ -1810,7 +1834,7 @@ namespace CodeGenAPI451
             sb.AppendLine("");
             sb.AppendLine("             Using client = New HttpClient()");
             sb.AppendLine("                 client.BaseAddress = New Uri(ConfigurationManager.AppSettings(\"WebApiBaseAddress\"))");
-            sb.AppendLine("                 Dim response As HttpResponseMessage = client.GetAsync(\"api/" + _table.Name + "Api/SelectByPrimaryKey/" + primaryKeyParameter + "\" + " + primaryKeyVarDeclared + ").Result");
+            sb.AppendLine("                 Dim response As HttpResponseMessage = client.GetAsync(\"api/" + _table.Name + "Api/SelectByPrimaryKey/" + primaryKeyParameter + "\" & " + primaryKeyVarDeclared + ").Result");
             sb.AppendLine("");
             sb.AppendLine("                 If Not response.IsSuccessStatusCode Then");
             sb.AppendLine("                     throw new Exception(\"Error Status Code: \" & response.StatusCode.ToString() & \" Error Reason: \" & response.ReasonPhrase & \" Error Message: \" & response.RequestMessage.ToString())");

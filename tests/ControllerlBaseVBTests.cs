@@ -45,6 +45,42 @@ namespace CodeGenAPI451.Tests
                 Assert.Contains(member, code);
         }
 
+        private static string Generate(Schema schema, IsCheckedView isChecked, ViewNames viewNames, ApplicationType appType, bool isUseWebApi = false)
+        {
+            string path = Schema.NewFolder(MyConstants.DirectoryControllerBase);
+            new ControllerlBaseVB(schema.Orders, schema.Selected, "Shop", path, "Shop", false, true, isChecked, viewNames,
+                DatabaseObjectToGenerateFrom.Table, ApplicationVersion.ProfessionalPlus, appType, ControllerBaseType.ControllerBase, isUseWebApi);
+            return Schema.Read(path + MyConstants.DirectoryControllerBase + "OrdersControllerBase.vb");
+        }
+
+        [Fact]
+        public void TheWebApiCallJoinsTheKeyToItsUrlAsText()
+        {
+            // VB's + would read the URL as a number to add the integer key to
+            string code = Generate(new Schema(), new IsCheckedView(), new ViewNames(), ApplicationType.ASPNETMVC5, true);
+            Assert.Contains("client.GetAsync(\"api/OrdersApi/SelectByPrimaryKey/\" & orderID)", code);
+        }
+
+        [Fact]
+        public void EachReferenceToTheSameTableIsReadThroughItsOwnProperty()
+        {
+            Schema schema = new Schema();
+            schema.AddCustomerReference("BillToID");
+
+            string code = Generate(schema, new IsCheckedView { ListGroupedBy = true }, new ViewNames { ListGroupedBy = "ListGroupedBy" }, ApplicationType.ASPNETMVC5);
+            Assert.Contains("If(objOrders.CustomerID Is Nothing, \"\", objOrders.Customers.Value.CompanyName)", code);
+            Assert.Contains("If(objOrders.BillToID Is Nothing, \"\", objOrders.Customers1.Value.CompanyName)", code);
+        }
+
+        [Fact]
+        public void AnOlderMvcSearchFiltersTheWholeCollectionItsGridDataPages()
+        {
+            string code = Generate(new Schema(), new IsCheckedView { ListSearch = true }, new ViewNames { ListSearch = "ListSearch" }, ApplicationType.ASPNETMVC);
+            Assert.Contains("= GetFilteredData(sidx, sord, filters)", code);
+            Assert.Contains("Private Function GetFilteredData(sidx As String, sord As String, filters As String) As OrdersCollection", code);
+            Assert.Contains("Return Orders.SelectAllDynamicWhere(orderID, customerID, orderDate, freight, shipName, sidx + \" \" + sord)", code);
+        }
+
         [Fact]
         public void TheApiBaseFromTablesWritesTheMethodsItsActionsCall()
         {
