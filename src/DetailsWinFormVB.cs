@@ -49,7 +49,7 @@ namespace CodeGenAPI451
 
                 // Each column takes the first branch that matches, so the order of the tests
                 // decides where its assignment is emitted in FillForm. A nullable foreign key that
-                // is not a string matches none of them and gets no fill line at all.
+                // is not a string takes the last branch, like any other nullable value column.
                 foreach (Column column in _table.Columns)
                 {
                     objectToString = String.Empty;
